@@ -1,0 +1,28 @@
+using Dalleno.DokuStore.Model;
+using System.Collections.Generic;
+
+namespace Dalleno.DokuStore.GUI.ViewModels
+{
+    /// <summary>
+    /// Potential equalisation checklist entries, loaded once on construction.
+    /// </summary>
+    internal class MFTPotentialEqualityAttributeViewModel
+    {
+      
+        internal MFTPotentialEqualityAttributeViewModel()
+        {
+            TestAttributes = DAL.MFTReportAttributeDAL.GetList(EMFTReportAttributeType.PotentialEquality);
+
+        }
+
+        public List<MFTReportAttribute> TestAttributes { get; private set; }
+
+        /// <summary>
+        /// Saves the list that was loaded, including any edits made to its entries.
+        /// </summary>
+        public void SaveChanges()
+        {
+            DAL.MFTReportAttributeDAL.Save(TestAttributes);
+        }
+    }
+}
