@@ -53,7 +53,7 @@ namespace Dalleno.DokuStore.DAL
 			selectCommand.Connection = conn;
 
 			selectCommand.Parameters.Add(DbProvider.Instance.GetDbParameter("@ClassID", DbType.Int32, 4));
-			DbProvider.Instance.SetParameterValue(selectCommand.Parameters[0], (int)ECompanyClass.OurCompany);
+			DbProvider.Instance.SetParameterValue(selectCommand.Parameters[0], (int)ECompanyClass.ServiceProvider);
 
 			object obj = selectCommand.ExecuteScalar();
 

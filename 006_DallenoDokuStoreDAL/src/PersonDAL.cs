@@ -79,7 +79,7 @@ namespace Dalleno.DokuStore.DAL
             cmd.Parameters.Add(DbProvider.Instance.GetDbParameter("@ClassID", DbType.Int32, 4));
             // The enum is cast to int so the parameter carries the numeric class value stored in
             // ClassID.
-            DbProvider.Instance.SetParameterValue(cmd.Parameters[1], (int)EPersonClass.TestPerson);
+            DbProvider.Instance.SetParameterValue(cmd.Parameters[1], (int)EPersonClass.Tester);
 
             List<Person> lstResult = ExecuteReader(cmd);
 
@@ -114,7 +114,7 @@ namespace Dalleno.DokuStore.DAL
             IDbCommand cmd = DbProvider.Instance.GetCommand(strSql);
             cmd.Connection = conn;
             cmd.Parameters.Add(DbProvider.Instance.GetDbParameter("@ClassID", DbType.Int32, 4));
-            DbProvider.Instance.SetParameterValue(cmd.Parameters[0], EPersonClass.TestPerson);
+            DbProvider.Instance.SetParameterValue(cmd.Parameters[0], EPersonClass.Tester);
 
             List<Person> lstResult = ExecuteReader(cmd);
 

@@ -37,17 +37,20 @@ namespace Dalleno.DokuStore.ReportGeneration.PAT400
         {
             PAT400.PAT400Report report = new PAT400.PAT400Report();
 
-            // The maps are registered on the static mapper on every call, before Map; the report
-            // is built fresh by Map, so the instance created above is discarded.
-            AutoMapper.Mapper.CreateMap<PAT400DeviceData, PAT400.PAT400Report>();
-            AutoMapper.Mapper.CreateMap<Asset, PAT400.Asset>();
-            AutoMapper.Mapper.CreateMap<Client, ReportModel.Client>();
-            AutoMapper.Mapper.CreateMap<IndividualTestResult, PAT400.IndividualTestResult>();
-            AutoMapper.Mapper.CreateMap<Location, PAT400.Location>();
-            AutoMapper.Mapper.CreateMap<TestGroup, PAT400.TestGroup>();
-            AutoMapper.Mapper.CreateMap<TestResult, PAT400.TestResult>();
+            // The maps are configured on every call, before Map; the report is built fresh by Map,
+            // so the instance created above is discarded.
+            AutoMapper.IMapper mapper = new AutoMapper.MapperConfiguration(cfg =>
+            {
+                cfg.CreateMap<PAT400DeviceData, PAT400.PAT400Report>();
+                cfg.CreateMap<Asset, PAT400.Asset>();
+                cfg.CreateMap<Client, ReportModel.Client>();
+                cfg.CreateMap<IndividualTestResult, PAT400.IndividualTestResult>();
+                cfg.CreateMap<Location, PAT400.Location>();
+                cfg.CreateMap<TestGroup, PAT400.TestGroup>();
+                cfg.CreateMap<TestResult, PAT400.TestResult>();
+            }).CreateMapper();
 
-            report = AutoMapper.Mapper.Map<PAT400.PAT400Report>(deviceData);
+            report = mapper.Map<PAT400.PAT400Report>(deviceData);
             // Filtering must run first so that database lookups, field filling and protocol
             // numbers are only done for results that stay in the report.
             ApplyFilter(report, reportParameter); ;

@@ -48,7 +48,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT
             }
 
             TestResult tr = null;
-            ETestType testType = ETestType.UNKNOWN;
+            ETestType testType = ETestType.None;
 
             // For example, job 3, board 1 and circuit 12 give "3-1-12". This string alone decides
             // whether a block continues the current TestResult.
@@ -74,7 +74,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT
             // types and are split separately.
             testType = ExtractTestType(saAnswer);
 
-            if (testType == ETestType.RCD_AUTO)
+            if (testType == ETestType.RCDAuto)
             {
                 MFTDataParser.FillRCDAutoTestResult(tr, testno, saAnswer);
             
@@ -266,53 +266,53 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT
 
         /// <summary>
         /// Voltage, Continuity and Insulation need an exact match, and the rest match by substring.
-        /// The order decides overlaps. For example, any value containing "Earth" becomes EARTHBOND
+        /// The order decides overlaps. For example, any value containing "Earth" becomes Earth
         /// even if it also contains "Loop".
         /// </summary>
         private static ETestType GetTestType(KeyValuePair<string, string> testTypeEntry)
         {
-            ETestType retVal = ETestType.UNKNOWN;
+            ETestType retVal = ETestType.None;
             // A key with no ':' or an empty key gives a null Value, and Equals then throws
             // NullReferenceException.
             if (testTypeEntry.Value.Equals("Voltage"))
             {
-                retVal = ETestType.VOLTAGE;
+                retVal = ETestType.Voltage;
             }
             else if (testTypeEntry.Value.Equals("Continuity"))
             {
-                retVal = ETestType.CONTINUITY;
+                retVal = ETestType.Continuity;
             }
             else if (testTypeEntry.Value.Equals("Insulation"))
             {
-                retVal = ETestType.INSULATION;
+                retVal = ETestType.Insulation;
             }
             else if (testTypeEntry.Value.Contains("Earth"))
             {
-                retVal = ETestType.EARTHBOND;
+                retVal = ETestType.Earth;
             }
             else if (testTypeEntry.Value.Contains("Current Clamp"))
             {
-                retVal = ETestType.CURRENTCLAMP;
+                retVal = ETestType.CurrentClamp;
             }
             else if (testTypeEntry.Value.Contains("RCD Trip Time"))
             {
-                retVal = ETestType.RCD_TRIP;
+                retVal = ETestType.RCDTripTime;
             }
             else if (testTypeEntry.Value.Contains("RCD Ramp"))
             {
-                retVal = ETestType.RCD_RAMP;
+                retVal = ETestType.RCDRamp;
             }
             else if (testTypeEntry.Value.Contains("RCD 1/2"))
             {
-                retVal = ETestType.RCD_HALF;
+                retVal = ETestType.RCD12;
             }
             else if (testTypeEntry.Value.Contains("RCD Auto"))
             {
-                retVal = ETestType.RCD_AUTO;
+                retVal = ETestType.RCDAuto;
             }
             else if (testTypeEntry.Value.Contains("Loop"))
             {
-                retVal = ETestType.LOOP;
+                retVal = ETestType.Loop;
             }
 
             return retVal;

@@ -1,0 +1,13 @@
+namespace Dalleno.DokuStore.ReportModel
+{
+  public class TestPerson
+  {
+    public string Name { get; set; }
+    public string Phone { get; set; }
+    public string MobilePhone { get; set; }
+    public string EMail { get; set; }
+    public string QualificationInfo { get; set; }
+    public string Notice { get; set; }
+    public byte[] SignatureImage { get; set; }
+  }
+}
