@@ -92,8 +92,8 @@ namespace Dalleno.DokuStore.DAL
             while (reader.Read())
             {
                 MFTJob job = new MFTJob();
-                // ID, Index and CustomerID are read without a null check, so a null in any of
-                // these columns makes GetInt32 throw.
+                // ID and Index are read without a null check, so a null in either column makes
+                // GetInt32 throw.
                 job.Id = reader.GetInt32(0);
                 job.Index = reader.GetInt32(1);
                 if (!reader.IsDBNull(2))
@@ -104,7 +104,10 @@ namespace Dalleno.DokuStore.DAL
                 {
                     job.Name = reader.GetString(3);
                 }
-                job.CustomerId = reader.GetInt32(4);
+                if (!reader.IsDBNull(4))
+                {
+                    job.CustomerId = reader.GetInt32(4);
+                }
                 // Nullable columns are assigned only when present, so a null leaves the property
                 // at whatever the MFTJob constructor set.
                 if (!reader.IsDBNull(5))

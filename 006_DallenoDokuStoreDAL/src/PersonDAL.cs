@@ -235,10 +235,8 @@ namespace Dalleno.DokuStore.DAL
                 }
                 if (!dataReader.IsDBNull(12))
                 {
-                    // GetBytes with a null buffer returns the blob length without copying. The
-                    // array is sized from that length minus one, so a 500-byte blob gives a
-                    // 499-byte array.
-                    byte[] b = new byte[dataReader.GetBytes(12, 0, null, 0, int.MaxValue) - 1];
+                    // GetBytes with a null buffer returns the blob length without copying.
+                    byte[] b = new byte[dataReader.GetBytes(12, 0, null, 0, int.MaxValue)];
                     // Copies from offset 0, at most b.Length bytes.
                     dataReader.GetBytes(12, 0, b, 0, b.Length);
                     item.SignatureImage = b;

@@ -10,11 +10,10 @@ namespace wyDay.Controls
 
     public class FailArgs : EventArgs
     {
-        public string ErrorTitle { get; set; }
         public string ErrorMessage { get; set; }
     }
 
-    /// <summary>Texts of the updater; set by the program, only ErrorTitle and FailedToCheck are shown.</summary>
+    /// <summary>Texts of the updater; set by the program; only ErrorTitle is shown (as the title of the failure message).</summary>
     public class UpdaterTranslation
     {
         public string AlreadyUpToDate { get; set; }
@@ -68,24 +67,19 @@ namespace wyDay.Controls
 
         public event FailHandler CheckingFailed;
 
-        /// <summary>Always fails (no update server); returns false like a check that did not start.</summary>
-        public bool ForceCheckForUpdate(bool recheck)
+        /// <summary>Always fails (no update server): raises CheckingFailed, then shows its message.</summary>
+        public void ForceCheckForUpdate(bool recheck)
         {
-            var args = new FailArgs
-            {
-                ErrorTitle = string.IsNullOrEmpty(_translation.FailedToCheck) ? "Update" : _translation.FailedToCheck,
-                ErrorMessage = "Kein Update-Server erreichbar"
-            };
+            var args = new FailArgs { ErrorMessage = "Kein Update-Server erreichbar" };
             FailHandler handler = CheckingFailed;
             if (handler != null)
                 handler(this, args);
 
-            string title = string.IsNullOrEmpty(_translation.ErrorTitle) ? args.ErrorTitle : _translation.ErrorTitle;
+            string title = string.IsNullOrEmpty(_translation.ErrorTitle) ? "Update" : _translation.ErrorTitle;
             if (ContainerForm != null && !ContainerForm.IsDisposed)
                 MessageBox.Show(ContainerForm, args.ErrorMessage, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
                 MessageBox.Show(args.ErrorMessage, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            return false;
         }
 
         void ISupportInitialize.BeginInit() { }

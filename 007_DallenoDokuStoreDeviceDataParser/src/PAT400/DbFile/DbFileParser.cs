@@ -347,10 +347,9 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.DbFile
 
         private int GetResultForVisualFailureCode(int visualFailureCode, int index)
         {
-            // The check index is used directly as the mask, not as a bit position. For example,
-            // code 4 & index 5 is 4, so check 5 fails, and check 3 fails for code 1 or 2. A code
-            // with any bits set gives the summary result 2.
-            int result = visualFailureCode & index;
+            // Each check is one bit: check 1 is bit 0, check 3 is bit 2 (code 4). A code with any
+            // bits set gives the summary result 2.
+            int result = visualFailureCode & (1 << (index - 1));
             if (result == 0)
             {
                 // check passed
