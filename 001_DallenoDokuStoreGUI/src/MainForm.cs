@@ -71,7 +71,7 @@ namespace Dalleno.DokuStore.GUI {
             this.automaticUpdater1.Translation.Downloading = AutomaticUpdater.Downloading;
             this.automaticUpdater1.Translation.DownloadUpdateMenu = AutomaticUpdater.DownloadUpdateMenu;
             this.automaticUpdater1.Translation.ErrorTitle = AutomaticUpdater.ErrorTitle;
-            this.automaticUpdater1.Translation.Extracting = AutomaticUpdater.ErrorTitle;
+            this.automaticUpdater1.Translation.Extracting = AutomaticUpdater.Extracting;
             this.automaticUpdater1.Translation.FailedToCheck = AutomaticUpdater.FailedToCheck;
             this.automaticUpdater1.Translation.FailedToDownload = AutomaticUpdater.FailedToDownload;
             this.automaticUpdater1.Translation.FailedToExtract = AutomaticUpdater.FailedToExtract;
@@ -206,14 +206,14 @@ namespace Dalleno.DokuStore.GUI {
         {            
             CustomerListViewController viewCtrl = new CustomerListViewController();
             // Init must run before ShowView.
-            viewCtrl.Init( this );
+            viewCtrl.Init( new object[] { this } );
             viewCtrl.ShowView( false, this );
         }
 
         private void miManageMyData_Click(object sender, EventArgs e)
         {            
             MyCompanyDataViewController viewCtrl = new MyCompanyDataViewController();
-            viewCtrl.Init( this );
+            viewCtrl.Init( new object[] { this } );
             viewCtrl.ShowView( false, this );
         }
 
@@ -304,7 +304,7 @@ namespace Dalleno.DokuStore.GUI {
             ETestingDeviceModel deviceModel = ReportFileService.GetFileDeviceModel( openFileDlg.FileName );
 
             // Files of unknown device model are rejected before any parsing is tried.
-            if( deviceModel == ETestingDeviceModel.Unknown )
+            if( deviceModel == ETestingDeviceModel.None )
             {
                 RadMessageBox.Show( "Ausgewählte Datei ist keine gültige Berichtsdatei!", "Fehler", MessageBoxButtons.OK, RadMessageIcon.Error );
                 return;
@@ -357,9 +357,8 @@ namespace Dalleno.DokuStore.GUI {
                 formName.Equals("MYCOMPANYDATA_FORM") ||
                 formName.Equals("SETTINGS_FORM") )
             {
-                // If no wizard is open, this creates a new one that is attached to this form but
-                // not shown.
-                ReportGenerationForm reportGenerationForm = this.GetReportGenerationForm();
+                // Only an open wizard is refreshed; none is created here.
+                ReportGenerationForm reportGenerationForm = Array.Find( this.MdiChildren, child => child.GetType() == typeof( ReportGenerationForm ) ) as ReportGenerationForm;
                 
                 if (reportGenerationForm != null)
                 {

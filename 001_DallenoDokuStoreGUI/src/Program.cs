@@ -52,12 +52,12 @@ namespace Dalleno.DokuStore.GUI
             // Database-Provider initialisieren
             InitDatabaseProvider();
 
-            // Einstellungen laden
-            LoadSettings();
-
             // Runs after InitDatabaseProvider, which must first set the connection string.
             DatabaseHelper dbHelper = new DatabaseHelper();
             dbHelper.InitDatabase();
+
+            // Einstellungen laden
+            LoadSettings();
 
             // ---------------------------
 

@@ -321,7 +321,7 @@ namespace Dalleno.DokuStore.GUI
         private void ConfigureMFTVisualAttributes()
         {
             gbMFTVisualTestAttributes.Controls.Clear();
-            List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.Visual);
+            List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.VisualTest);
             
             int x = 15;
             int y = 30;
@@ -373,7 +373,7 @@ namespace Dalleno.DokuStore.GUI
         private void ConfigureMFTFunctionalAttributes()
         {
             gbMFTFunctionalTestAttributes.Controls.Clear();
-            List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.Functional);
+            List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.FunctionalTest);
 
 
             int x = 15;
@@ -423,7 +423,7 @@ namespace Dalleno.DokuStore.GUI
         private void ConfigureMFTPotentialEqualizationAttributes()
         {
             gbMFTPotentialEqualizationAttributes.Controls.Clear();
-            List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.PotentialEqualization);
+            List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.PotentialEqualizationPass);
 
             int x = 15;
             int y = 30;
@@ -1077,16 +1077,16 @@ namespace Dalleno.DokuStore.GUI
             }
             
             
-            // Always overwritten below; anything but the list report maps to Detail.
+            // Always overwritten below; anything but the list report maps to IndividualReport.
             EReportType reportType = EReportType.None;
 
             if (optListReport.CheckState == System.Windows.Forms.CheckState.Checked)
             {
-                reportType = EReportType.List;
+                reportType = EReportType.ListReport;
             }
             else
             {
-                reportType = EReportType.Detail;
+                reportType = EReportType.IndividualReport;
             }
 
 
@@ -1212,7 +1212,7 @@ namespace Dalleno.DokuStore.GUI
                 RadCheckBox checkBox = control as RadCheckBox;
                 if (checkBox != null)
                 {
-                    Dalleno.DokuStore.Model.MFTReportAttribute reportAttribute = new MFTReportAttribute(EMFTReportAttributeType.Visual);
+                    Dalleno.DokuStore.Model.MFTReportAttribute reportAttribute = new MFTReportAttribute(EMFTReportAttributeType.VisualTest);
                     reportAttribute.DisplayText = checkBox.Text;
                     reportAttribute.Index = (int)checkBox.Tag;
                     // This reverses the mapping in ConfigureMFTVisualAttributes. On becomes 1 (in
@@ -1246,7 +1246,7 @@ namespace Dalleno.DokuStore.GUI
                 RadCheckBox checkBox = control as RadCheckBox;
                 if (checkBox != null)
                 {
-                    Dalleno.DokuStore.Model.MFTReportAttribute reportAttribute = new MFTReportAttribute(EMFTReportAttributeType.Functional);
+                    Dalleno.DokuStore.Model.MFTReportAttribute reportAttribute = new MFTReportAttribute(EMFTReportAttributeType.FunctionalTest);
                     reportAttribute.DisplayText = checkBox.Text;
                     reportAttribute.Index = (int)checkBox.Tag;
                     if (checkBox.ToggleState == Telerik.WinControls.Enumerations.ToggleState.On)
@@ -1275,7 +1275,7 @@ namespace Dalleno.DokuStore.GUI
                 RadCheckBox checkBox = control as RadCheckBox;
                 if (checkBox != null)
                 {
-                    Dalleno.DokuStore.Model.MFTReportAttribute reportAttribute = new MFTReportAttribute(EMFTReportAttributeType.PotentialEqualization);
+                    Dalleno.DokuStore.Model.MFTReportAttribute reportAttribute = new MFTReportAttribute(EMFTReportAttributeType.PotentialEqualizationPass);
                     reportAttribute.DisplayText = checkBox.Text;
                     reportAttribute.Index = (int)checkBox.Tag;
                     if (checkBox.ToggleState == Telerik.WinControls.Enumerations.ToggleState.On)

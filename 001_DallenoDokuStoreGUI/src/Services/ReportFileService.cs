@@ -11,14 +11,14 @@ namespace Dalleno.DokuStore.GUI.Services
     {
         /// <summary>
         /// Scans the file line by line and stops at the first line naming a known report root, so a
-        /// large file is read only as far as needed. Returns Undefined when neither marker appears
+        /// large file is read only as far as needed. Returns None when neither marker appears
         /// before the end of the file.
         /// </summary>
         internal static ETestingDeviceModel GetFileDeviceModel(string reportFile)
         {
             var sr = new StreamReader(reportFile, Encoding.UTF8);
             bool lastLine = false;
-            ETestingDeviceModel deviceModel = ETestingDeviceModel.Undefined;
+            ETestingDeviceModel deviceModel = ETestingDeviceModel.None;
             do
             {
                 var line = sr.ReadLine();
@@ -34,9 +34,9 @@ namespace Dalleno.DokuStore.GUI.Services
                 }
                 else if (line.Contains("MFTReport"))
                 {
-                    deviceModel = ETestingDeviceModel.MFT;
+                    deviceModel = ETestingDeviceModel.MFT1835;
                 }
-            } while (!lastLine && deviceModel == ETestingDeviceModel.Undefined);
+            } while (!lastLine && deviceModel == ETestingDeviceModel.None);
 
             sr.Close();
             sr.Dispose();

@@ -13,7 +13,7 @@ namespace Dalleno.DokuStore.GUI.Services
         {
             string templateName = "";
             // MFT has only a summary template, so the report type is ignored for it.
-            if(testingDeviceModel == ETestingDeviceModel.MFT)
+            if(testingDeviceModel == ETestingDeviceModel.MFT1835)
             {
                 templateName = GetMFTTemplateName(countryVersion);
             }
@@ -28,7 +28,7 @@ namespace Dalleno.DokuStore.GUI.Services
         {
             var baseTemplateName = "";
             // Every report type other than Detail falls back to the summary template.
-            if (reportType == EReportType.Detail)
+            if (reportType == EReportType.IndividualReport)
             {
                 baseTemplateName = "PATEinzelReport";
             }

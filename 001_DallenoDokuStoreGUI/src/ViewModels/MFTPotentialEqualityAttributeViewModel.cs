@@ -11,7 +11,7 @@ namespace Dalleno.DokuStore.GUI.ViewModels
       
         internal MFTPotentialEqualityAttributeViewModel()
         {
-            TestAttributes = DAL.MFTReportAttributeDAL.GetList(EMFTReportAttributeType.PotentialEquality);
+            TestAttributes = DAL.MFTReportAttributeDAL.GetList(EMFTReportAttributeType.PotentialEqualizationPass);
 
         }
 

@@ -291,30 +291,30 @@ namespace Dalleno.DokuStore.GUI.Views
             this.cboMFTMappingWire.DropDownStyle = RadDropDownStyle.DropDown;
             // The handler passes the same 1031 when it creates a new item, so this value and that
             // one should change together.
-            this.cboMFTMappingWire.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.MFTMappingWire, 1031);
+            this.cboMFTMappingWire.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.Wire, 1031);
             // Because ValueMember is "ID", SelectedValue is the catalog item's id. Bind and Take
             // compare it with WireItemId, FuseItemId and RCDTypeItemId.
             this.cboMFTMappingWire.ValueMember = "ID";
             this.cboMFTMappingWire.DisplayMember = "Name";
             // The Tag holds the catalog id, so the one shared Validated handler knows which
             // catalog a typed value belongs to.
-            this.cboMFTMappingWire.Tag = Dalleno.DokuStore.Model.ESystemCatalogID.MFTMappingWire;
+            this.cboMFTMappingWire.Tag = Dalleno.DokuStore.Model.ESystemCatalogID.Wire;
             this.cboMFTMappingWire.Validated += new EventHandler(MFTMappingDropDown_Validated);
 
             //Get Fuse-Items
             this.cboMFTMappingFuse.DropDownStyle = RadDropDownStyle.DropDown;
-            this.cboMFTMappingFuse.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.MFTMappingFuse, 1031);
+            this.cboMFTMappingFuse.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.Fuse, 1031);
             this.cboMFTMappingFuse.ValueMember = "ID";
             this.cboMFTMappingFuse.DisplayMember = "Name";
-            this.cboMFTMappingFuse.Tag = Dalleno.DokuStore.Model.ESystemCatalogID.MFTMappingFuse;
+            this.cboMFTMappingFuse.Tag = Dalleno.DokuStore.Model.ESystemCatalogID.Fuse;
             this.cboMFTMappingFuse.Validated += new EventHandler(MFTMappingDropDown_Validated);
 
             //Get RCD-Items
             this.cboMFTMappingRCDType.DropDownStyle = RadDropDownStyle.DropDown;
-            this.cboMFTMappingRCDType.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.MFTMappingRCD, 1031);
+            this.cboMFTMappingRCDType.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.RCDType, 1031);
             this.cboMFTMappingRCDType.ValueMember = "ID";
             this.cboMFTMappingRCDType.DisplayMember = "Name";
-            this.cboMFTMappingRCDType.Tag = Dalleno.DokuStore.Model.ESystemCatalogID.MFTMappingRCD;
+            this.cboMFTMappingRCDType.Tag = Dalleno.DokuStore.Model.ESystemCatalogID.RCDType;
             this.cboMFTMappingRCDType.Validated += new EventHandler(MFTMappingDropDown_Validated);
         }
   
