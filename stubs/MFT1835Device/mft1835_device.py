@@ -7,11 +7,17 @@
 #   d  -> first result block, n -> next block, then "All results downloaded"; x -> "OK" (end)
 # A block is one "Job:" line and its following lines, as FileParser splits the file, so the blocks
 # joined again give an .asc body that FileParser reads to the same results. The file is read as
-# UTF-8 (Latin-1 if it is not valid UTF-8) and sent as Latin-1, one byte per char. Each reply is written
-# at once; the program takes a 100 ms gap as its end. Other bytes (XON/XOFF, CR, LF) are ignored.
+# UTF-8 (Latin-1 if it is not valid UTF-8) and sent as Latin-1, one byte per char. Each reply is
+# written at once; the program takes a 100 ms gap as its end. Other bytes (XON/XOFF, CR, LF) are
+# ignored. Header lines "# Tester = ", "# Serial Number = " (and optional "# Firmware = ") give the
+# identification.
 #
 # Usage: python3 mft1835_device.py <file.asc> <link-path> [seconds]   (default 600 s)
 # Prints the link path when ready; stops on SIGTERM/SIGINT or when the time is up.
+#
+# Mono 6.8 refuses to open a pty as a serial port (its DTR/RTS ioctl fails with ENOTTY on current
+# kernels). So this also writes <link-path>.mono-config: the system Mono config plus one entry that
+# turns that call into a no-op. Start the program under test with MONO_CONFIG=<link-path>.mono-config.
 import os
 import pty
 import select
@@ -22,6 +28,11 @@ import tty
 
 EOL = b"\r\n"
 DONE = b"All results downloaded" + EOL
+
+
+def latin1(text):
+    """The program maps each received byte to one char, so text goes out as Latin-1."""
+    return text.encode("latin-1", errors="replace")
 
 
 def header_value(line, key):
@@ -62,9 +73,26 @@ def load(path):
     return tester, serial, firmware, encoded
 
 
-def latin1(text):
-    """The program maps each received byte to one char, so text goes out as Latin-1."""
-    return text.encode("latin-1", errors="replace")
+MONO_CONFIG = "/etc/mono/config"
+GENERIC = '<dllmap dll="MonoPosixHelper" target='
+NOOP = ('<dllmap dll="MonoPosixHelper">'
+        '<dllentry dll="libc.so.6" name="set_signal" target="abs"/></dllmap>\n\t')
+
+
+def write_mono_config(path):
+    """The no-op entry must come before Mono's own MonoPosixHelper line to take effect."""
+    try:
+        with open(MONO_CONFIG) as f:
+            text = f.read()
+    except OSError:
+        print("no " + MONO_CONFIG + ", " + path + " not written", file=sys.stderr)
+        return False
+    at = text.find(GENERIC)
+    if at < 0:
+        at = text.rfind("</configuration>")
+    with open(path, "w") as f:
+        f.write(text[:at] + NOOP + text[at:])
+    return True
 
 
 def write_all(fd, data):
@@ -91,6 +119,8 @@ def main():
     if os.path.islink(link):
         os.unlink(link)
     os.symlink(os.ttyname(slave), link)
+    config = link + ".mono-config"
+    wrote_config = write_mono_config(config)
 
     stop = []
     signal.signal(signal.SIGTERM, lambda *_: stop.append(1))
@@ -126,6 +156,8 @@ def main():
     finally:
         if os.path.islink(link) and os.readlink(link) == os.ttyname(slave):
             os.unlink(link)
+        if wrote_config and os.path.exists(config):
+            os.unlink(config)
         os.close(master)
         os.close(slave)
 
