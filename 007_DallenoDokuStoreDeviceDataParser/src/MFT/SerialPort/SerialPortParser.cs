@@ -282,7 +282,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT.SerialPort
 
                 // Discards any leftover input so that the answer read afterwards belongs to this
                 // command only.
-                _serialPort.ReadExisting();
+                _serialPort.DiscardInBuffer();
 
                 _serialPort.Write(command);
                 // Gives the instrument time to start replying before the first 5 s blocking read.
