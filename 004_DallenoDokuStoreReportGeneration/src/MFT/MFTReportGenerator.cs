@@ -1042,19 +1042,19 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
             rtr.TestName = "Isolationswiderstand";
 
             bool bLargerThan = false;
-            // This throws if MeasuredResistance is null. The change to MeasuredResistance is
-            // written back into the device data object, so a second report built from the same
-            // data no longer sees the ">" prefix.
-            if (itr.MeasuredResistance.StartsWith(">"))
+            // This throws if MeasuredResistance is null. The device data keep the ">" prefix, so a
+            // second report built from the same data sees it too.
+            string measuredResistance = itr.MeasuredResistance;
+            if (measuredResistance.StartsWith(">"))
             {
-                itr.MeasuredResistance = itr.MeasuredResistance.Replace(">", " ").Trim();
+                measuredResistance = measuredResistance.Replace(">", " ").Trim();
                 bLargerThan = true;
             }
 
             double dMeasureValue = double.MinValue;
-            if (!string.IsNullOrEmpty(itr.MeasuredResistance))
+            if (!string.IsNullOrEmpty(measuredResistance))
             {
-                double.TryParse(itr.MeasuredResistance, NumberStyles.AllowDecimalPoint, new CultureInfo("en-US").NumberFormat, out dMeasureValue);
+                double.TryParse(measuredResistance, NumberStyles.AllowDecimalPoint, new CultureInfo("en-US").NumberFormat, out dMeasureValue);
             }
 
             double dMesureMOhm = 0.0;
