@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Dalleno.DokuStore.DeviceDataModel.MFT;
 
 namespace Dalleno.DokuStore.DeviceDataParser.MFT
@@ -174,6 +175,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT
         private static void FillRCDAutoTestResult(TestResult testResult, int testNo, string[] answerArray)
         {
             IndividualTestResult itr = null;
+            int firstReadingOfBlock = testResult.IndividualTestResults.Count;
 
             string sRCDRating = "";
             string contactVoltage = "";
@@ -236,10 +238,9 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT
                 testResult.IndividualTestResults.Add(itr);
             }
 
-            // This loops over every reading in the TestResult, including ones from earlier blocks
-            // merged under the same identifier. Their ContactVoltage and RCDRating are overwritten
-            // with this block's values.
-            foreach (IndividualTestResult itrTmp in testResult.IndividualTestResults)
+            // Only the readings of this block take its ContactVoltage and RCDRating; readings from
+            // earlier blocks merged under the same identifier keep their own values.
+            foreach (IndividualTestResult itrTmp in testResult.IndividualTestResults.Skip(firstReadingOfBlock))
             {
                 itrTmp.ContactVoltage = contactVoltage;
                 itrTmp.RCDRating = sRCDRating;

@@ -211,10 +211,9 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.DbFile
                 }
                 int testIndex = dr.GetInt32(0);
                 IndividualTestResult itr = new IndividualTestResult();
-                // The first row of each test result is never stored as a measurement; it only
-                // produces the nine visual entries. If that row's IndividualTestIndex is 1, its
-                // VisualFailureCode drives them. Otherwise the visual checks count as skipped, and
-                // that row's own measurement is discarded.
+                // The first row of each test result produces the nine visual entries. If that
+                // row's IndividualTestIndex is 1, its VisualFailureCode drives them. Otherwise the
+                // visual checks count as skipped, and that row is read as a measurement as well.
                 if (counter == 0)
                 {
                     if (testIndex == 1)
@@ -227,7 +226,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.DbFile
                         AddVisualTests(itrContainer, 0, true);
                     }
                 }
-                else
+                if (counter > 0 || testIndex != 1)
                 {
                     if (!dr.IsDBNull(0))
                     {
