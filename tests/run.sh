@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build DallenoDokuStore.slnx -nologo -v q
-export LANG=de_DE.UTF-8 MONO_IOMAP=all
+export LANG=de_DE.UTF-8
 set +e
 xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
     tests/bin/Debug/net48/Dalleno.DokuStore.Tests.dll -noshadow -xml tests/bin/results.xml "$@"
