@@ -274,7 +274,7 @@ namespace Dalleno.DokuStore.GUI
       col.MaxLength = 100;
       grdMFTPotentialEqualizationAttributes.Columns.Add(col);
 
-      GridViewCheckBoxColumn chkCol = new GridViewCheckBoxColumn("colMFTFunctionalTestAttributeIsChecked", "CheckState");
+      GridViewCheckBoxColumn chkCol = new GridViewCheckBoxColumn("colMFTFunctionalTestAttributeIsChecked", "CheckStateBool");
       chkCol.HeaderText = "Aktiv";
       chkCol.MaxWidth = 75;
       chkCol.MinWidth = 30;
