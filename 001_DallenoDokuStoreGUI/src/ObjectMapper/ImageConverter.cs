@@ -36,10 +36,10 @@ namespace Dalleno.DokuStore.GUI.ObjectMapper
         {
             // The bytes must be image data that Image.FromStream can decode, otherwise it throws
             // an ArgumentException.
-            using (MemoryStream ms = new MemoryStream(fileBytes))
-            {
-                return Image.FromStream(ms);
-            }
+            // The stream stays open for the image's lifetime, as Image.FromStream requires;
+            // otherwise the image may fail to save again.
+            MemoryStream ms = new MemoryStream(fileBytes);
+            return Image.FromStream(ms);
         }
     }
 }
