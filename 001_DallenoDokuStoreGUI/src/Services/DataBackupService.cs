@@ -1,5 +1,8 @@
 using System;
+using System.Data;
+using System.Data.SQLite;
 using System.IO;
+using Dalleno.DokuStore.DAL;
 using Dalleno.DokuStore.GUI.GlobalDefinitions;
 
 namespace Dalleno.DokuStore.GUI.Services
@@ -10,12 +13,16 @@ namespace Dalleno.DokuStore.GUI.Services
     internal class DataBackupService
     {
         /// <summary>
+        /// Copies the file the database provider works on (Program.InitDatabaseProvider sets it).
         /// Throws when the copy fails; the caller shows the error message.
         /// </summary>
         internal static string CreateBackup(string folder)
         {
-            string basePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            string dbName = Path.Combine(Path.Combine(basePath, WorkingDirectories.BASE_DATA_PATH), WorkingDirectories.DATABASE_NAME);
+            string dbName;
+            using (IDbConnection connection = DbProvider.Instance.GetConnection())
+            {
+                dbName = new SQLiteConnectionStringBuilder(connection.ConnectionString).DataSource;
+            }
             string target = Path.Combine(folder, DateTime.Now.ToString("yyyyMMdd_HHmmss_") + WorkingDirectories.DATABASE_NAME);
             File.Copy(dbName, target, false);
             return target;
