@@ -46,6 +46,13 @@ namespace Telerik.WinControls.UI
             AutoSize = true;
         }
 
+        /// <summary>Text starting with "&lt;html&gt;" uses Telerik's formatting tags; they are dropped here, the plain text is shown.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = value != null && value.StartsWith("<html>") ? System.Text.RegularExpressions.Regex.Replace(value, "<[^>]*>", "") : value; }
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }
