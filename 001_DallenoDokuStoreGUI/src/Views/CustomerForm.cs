@@ -737,7 +737,7 @@ namespace Dalleno.DokuStore.GUI.Views
                 bindingList.Add(newItem);
                 // Rebind is needed so the appended item appears in the list.
                 sourceControl.Rebind();
-                sourceControl.SelectedValue = newItem;
+                sourceControl.SelectedValue = newItem.Id;
             }
         }
 
@@ -751,6 +751,7 @@ namespace Dalleno.DokuStore.GUI.Views
                 MFTJobViewModel currentItem = _currentInstallationItem as MFTJobViewModel;
 
                 this.tvwMFTInstallations.Nodes.Remove(_currentInstallationItem.TreeNode);
+                this._currentSelectedProjectForMapping.Jobs.Remove(currentItem);
 
                 // Only stored items (Id > 0) are deleted through the DAL, and that happens
                 // immediately. Items with no Id existed only in the view model.
