@@ -174,6 +174,7 @@ namespace Dalleno.DokuStore.GUI.ViewController
             {
                 return;
             }
+            LoadProjects(customer);
             var dbModel = CompanyMapper.ToDbModel(customer);
             CompanyDAL.Delete(dbModel);
             _viewModel.Companies.Remove(customer);
