@@ -219,13 +219,35 @@ namespace Telerik.WinControls.UI
         /// <summary>Kept only; the rows of the standard tree keep their own spacing.</summary>
         public int SpacingBetweenNodes { get; set; }
 
+        private bool hadSelection;
+
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
+            hadSelection = true;
+            RaiseSelectedNodeChanged(e.Node as RadTreeNode);
+        }
+
+        /// <summary>
+        /// The standard tree drops the selection silently when the selected node is removed or the
+        /// nodes are cleared; it repaints then, and the lost selection is reported here.
+        /// </summary>
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            base.OnInvalidated(e);
+            if (hadSelection && base.SelectedNode == null)
+            {
+                hadSelection = false;
+                RaiseSelectedNodeChanged(null);
+            }
+        }
+
+        private void RaiseSelectedNodeChanged(RadTreeNode node)
+        {
             RadTreeViewEventHandler handler = SelectedNodeChanged;
             if (handler != null)
             {
-                handler(this, new RadTreeViewEventArgs(e.Node as RadTreeNode));
+                handler(this, new RadTreeViewEventArgs(node));
             }
         }
 
