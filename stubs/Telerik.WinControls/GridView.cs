@@ -136,6 +136,7 @@ namespace Telerik.WinControls.UI
     {
         public GridViewComboBoxColumn(string uniqueName, string fieldName)
         {
+            CellTemplate = new GridViewComboBoxCell();
             Name = uniqueName;
             DataPropertyName = fieldName;
             HeaderText = fieldName;
@@ -143,6 +144,49 @@ namespace Telerik.WinControls.UI
         }
 
         public int MaxWidth { get; set; }
+    }
+
+    /// <summary>
+    /// Shows the DisplayMember of the entry whose ValueMember is the cell value (empty when there is
+    /// none) and stores the ValueMember of the chosen entry, not its shown text.
+    /// </summary>
+    internal class GridViewComboBoxCell : DataGridViewComboBoxCell
+    {
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            object entry = Find(value, ValueMember);
+            return entry != null ? Convert.ToString(Member(entry, DisplayMember)) : string.Empty;
+        }
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            object entry = Find(Convert.ToString(formattedValue), DisplayMember);
+            return entry != null ? Member(entry, ValueMember) : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+
+        private object Find(object key, string member)
+        {
+            DataGridViewComboBoxColumn column = OwningColumn as DataGridViewComboBoxColumn;
+            System.Collections.IList list = column != null ? column.DataSource as System.Collections.IList : null;
+            if (list != null && key != null)
+            {
+                foreach (object entry in list)
+                {
+                    object entryKey = Member(entry, member);
+                    if (key.Equals(key is string ? Convert.ToString(entryKey) : entryKey))
+                    {
+                        return entry;
+                    }
+                }
+            }
+            return null;
+        }
+
+        private static object Member(object entry, string member)
+        {
+            PropertyDescriptor property = string.IsNullOrEmpty(member) ? null : TypeDescriptor.GetProperties(entry).Find(member, true);
+            return property != null ? property.GetValue(entry) : entry;
+        }
     }
 
     public class GridViewImageColumn : DataGridViewImageColumn, IGridViewColumn
