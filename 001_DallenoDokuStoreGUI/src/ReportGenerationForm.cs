@@ -1,4 +1,4 @@
-using Dalleno.DokuStore.DAL;
+﻿using Dalleno.DokuStore.DAL;
 using Dalleno.DokuStore.DeviceDataModel.MFT;
 using Dalleno.DokuStore.DeviceDataModel.PAT400;
 using Dalleno.DokuStore.DeviceDataParser.MFT.File;
@@ -1171,8 +1171,18 @@ namespace Dalleno.DokuStore.GUI
             report = null;
         }
 
+        /// <summary>
+        /// Writes the report data as XML into Reports-PAT or Reports-MFT, where "Berichtsdatei
+        /// öffnen" starts; ReportFileService reads it back.
+        /// </summary>
         private void SaveReportDataFile(object reportData)
         {            
+            string folder = reportData is PAT400Report ? GlobalDefinitions.WorkingDirectories.PAT_REPORTDATA_PATH : GlobalDefinitions.WorkingDirectories.MFT_REPORTDATA_PATH;
+            string fileName = Path.Combine(FileService.GetDataPath(folder), DateTime.Now.ToString("yyyyMMdd_HHmmss_") + reportData.GetType().Name + ".xml");
+            using (StreamWriter sw = new StreamWriter(fileName, false, System.Text.Encoding.UTF8))
+            {
+                new System.Xml.Serialization.XmlSerializer(reportData.GetType()).Serialize(sw, reportData);
+            }
         }
         
         private void TakeMFTTestNormAttributes(MFTReportParameter reportParameter)
