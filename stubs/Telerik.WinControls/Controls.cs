@@ -112,6 +112,12 @@ namespace Telerik.WinControls.UI
 
     public class RadSpinEditor : NumericUpDown
     {
+        /// <summary>Takes a typed number that was not yet committed (Mono commits it only on Tab or Enter).</summary>
+        public new decimal Value
+        {
+            get { ValidateEditText(); return base.Value; }
+            set { base.Value = value; }
+        }
     }
 
     public class RadCheckBox : CheckBox, ISupportInitialize

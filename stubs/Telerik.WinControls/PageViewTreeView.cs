@@ -35,6 +35,16 @@ namespace Telerik.WinControls.UI
     {
         /// <summary>Size of the page's tab; the page view sizes its tabs from the largest one.</summary>
         public SizeF ItemSize { get; set; }
+
+        /// <summary>The tab is drawn grey while the page is disabled, so the strip is redrawn.</summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (Parent != null)
+            {
+                Parent.Invalidate();
+            }
+        }
     }
 
     /// <summary>The tab strip of a page view; alignment and size mode are passed on to the tab control.</summary>
