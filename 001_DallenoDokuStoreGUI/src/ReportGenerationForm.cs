@@ -1172,8 +1172,8 @@ namespace Dalleno.DokuStore.GUI
         }
 
         /// <summary>
-        /// Writes the report data as XML into Reports-PAT or Reports-MFT, where "Berichtsdatei
-        /// öffnen" starts; ReportFileService reads it back.
+        /// Writes the report data as XML into Reports-PAT or Reports-MFT below the folder where
+        /// "Berichtsdatei öffnen" starts; ReportFileService reads it back.
         /// </summary>
         private void SaveReportDataFile(object reportData)
         {            
