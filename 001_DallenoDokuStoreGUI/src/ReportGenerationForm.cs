@@ -1,4 +1,4 @@
-﻿using Dalleno.DokuStore.DAL;
+using Dalleno.DokuStore.DAL;
 using Dalleno.DokuStore.DeviceDataModel.MFT;
 using Dalleno.DokuStore.DeviceDataModel.PAT400;
 using Dalleno.DokuStore.DeviceDataParser.MFT.File;
