@@ -73,9 +73,52 @@ namespace Telerik.WinControls.UI
         private int lastIndex = -1;
         private object lastValue;
         private bool suppressEvents;
+        private IBindingList boundList;
 
         public new event PositionChangedEventHandler SelectedIndexChanged;
         public new event EventHandler SelectedValueChanged;
+
+        public RadDropDownList()
+        {
+            FormattingEnabled = true;
+        }
+
+        /// <summary>An entry whose display property is still empty shows empty, not as its type name.</summary>
+        protected override void OnFormat(ListControlConvertEventArgs e)
+        {
+            base.OnFormat(e);
+            if (!string.IsNullOrEmpty(DisplayMember) && (e.Value == null || e.Value == e.ListItem))
+            {
+                e.Value = string.Empty;
+            }
+        }
+
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            if (boundList != null)
+            {
+                boundList.ListChanged -= BoundList_ListChanged;
+            }
+            boundList = DataSource as IBindingList;
+            if (boundList != null)
+            {
+                boundList.ListChanged += BoundList_ListChanged;
+            }
+        }
+
+        /// <summary>The combo box keeps the shown text of the selected entry; a renamed entry shows its new text.</summary>
+        private void BoundList_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex == SelectedIndex)
+            {
+                string text = GetItemText(Items[e.NewIndex]);
+                if (FindStringExact(text) == e.NewIndex)
+                {
+                    Text = text;
+                }
+            }
+        }
 
         public new RadDropDownStyle DropDownStyle
         {
