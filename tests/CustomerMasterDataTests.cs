@@ -58,6 +58,26 @@ namespace Dalleno.DokuStore.Tests
             }
         }
 
+        /// <summary>Runs an action and answers the message box it opens (Mono's) with the given button.</summary>
+        private static string Answer(Action action, DialogResult answer)
+        {
+            string shown = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        shown = FormAccess.Field<string>(box, "msgbox_text");
+                        box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == answer.ToString()).PerformClick();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
         private static Company StoredCustomer()
         {
             Company customer = DALTests.NewCustomer("Bäckerei Schulz");
@@ -196,6 +216,50 @@ namespace Dalleno.DokuStore.Tests
                 MFTDistribution distribution = Assert.Single(job.Distributions);
                 Assert.Equal(3, distribution.Index);
                 Assert.Equal("Licht", Assert.Single(distribution.Circuits).Name);
+                ListForm(list).Close();
+            }
+        }
+
+        [Theory]
+        [InlineData(DialogResult.No)]
+        [InlineData(DialogResult.Yes)]
+        public void CustomerList_Remove_AsksAndDeletesOnlyOnYes(DialogResult answer)
+        {
+            using (new TestDatabase())
+            {
+                Company customer = StoredCustomer();
+                CustomerListViewController list = OpenList(null);
+                FormAccess.Field<RadGridView>(ListForm(list), "grdCustomers").Rows[0].Selected = true;
+
+                string question = Answer(() => list.OnViewStateChanged("DeleteCustomer"), answer);
+
+                Assert.Contains("Bäckerei Schulz", question);
+                bool kept = answer == DialogResult.No;
+                Assert.Equal(kept, CompanyDAL.GetById(customer.Id) != null);
+                Assert.Equal(kept ? 1 : 0, list.ViewModel.Companies.Count);
+                Assert.Equal(kept ? 1 : 0, ProjectDAL.GetByCustomer(customer.Id).Count);
+                ListForm(list).Close();
+            }
+        }
+
+        [Theory]
+        [InlineData("", "Werk Nord", "Zum Speichern muss ein Name eingegeben werden!")]
+        [InlineData("Elektro Müller", "", "Es ist ein Objekt ohne Namen vorhanden!")]
+        public void CustomerForm_Ok_WithoutCustomerOrProjectName_ShowsMessageAndSavesNothing(string name, string projectName, string message)
+        {
+            using (new TestDatabase())
+            {
+                CustomerListViewController list = OpenList(null);
+                CustomerForm form = Open(list, "AddNewCustomer");
+                Type(form, "txtName", name);
+                Click(form, "btnAddNewProject_Click");
+                Customer(form).Projects[0].Name = projectName;
+
+                Assert.Contains(message, Answer(() => Click(form, "btnClose_Click"), DialogResult.OK));
+
+                Assert.False(form.IsDisposed);
+                Assert.Empty(CompanyDAL.GetList(ECompanyClass.Customer));
+                form.Close();
                 ListForm(list).Close();
             }
         }
