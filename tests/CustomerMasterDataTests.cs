@@ -220,6 +220,63 @@ namespace Dalleno.DokuStore.Tests
             }
         }
 
+        /// <summary>A new customer's "Anlagenkonfiguration" with job, distribution and circuit in project A and an empty project B.</summary>
+        private static CustomerForm FormWithInstallationTree(CustomerListViewController list)
+        {
+            CustomerForm form = Open(list, "AddNewCustomer");
+            Click(form, "btnAddNewProject_Click");
+            Click(form, "btnAddNewProject_Click");
+            FormAccess.Field<RadPageView>(form, "radPageView1").SelectedPage = FormAccess.Field<RadPageViewPage>(form, "tpInstallationMapping2");
+            FormAccess.Field<RadDropDownList>(form, "cboProjectSelectForMapping").SelectedIndex = 0;
+            RadTreeView tree = FormAccess.Field<RadTreeView>(form, "tvwMFTInstallations");
+            Click(form, "btnAddMFTJob_Click");
+            Click(form, "btnSaveCurrentInstallationMapping_Click");
+            tree.SelectedNode = (RadTreeNode)tree.Nodes[0];
+            Click(form, "btnAddMFTDistribution_Click");
+            Click(form, "btnSaveCurrentInstallationMapping_Click");
+            tree.SelectedNode = (RadTreeNode)tree.Nodes[0].Nodes[0];
+            Click(form, "btnAddMFTCircuit_Click");
+            Click(form, "btnSaveCurrentInstallationMapping_Click");
+            return form;
+        }
+
+        [Fact]
+        public void CustomerForm_Installations_CircuitSelectedAfterJobDisablesNewDistribution()
+        {
+            using (new TestDatabase())
+            {
+                CustomerListViewController list = OpenList(null);
+                CustomerForm form = FormWithInstallationTree(list);
+                RadTreeView tree = FormAccess.Field<RadTreeView>(form, "tvwMFTInstallations");
+                tree.SelectedNode = (RadTreeNode)tree.Nodes[0];
+                tree.SelectedNode = (RadTreeNode)tree.Nodes[0].Nodes[0].Nodes[0];
+
+                Assert.False(FormAccess.Field<RadButton>(form, "btnAddMFTDistribution").Enabled);
+                form.Close();
+                ListForm(list).Close();
+            }
+        }
+
+        [Fact]
+        public void CustomerForm_Installations_ProjectSwitchDropsSelectedDistribution()
+        {
+            using (new TestDatabase())
+            {
+                CustomerListViewController list = OpenList(null);
+                CustomerForm form = FormWithInstallationTree(list);
+                RadTreeView tree = FormAccess.Field<RadTreeView>(form, "tvwMFTInstallations");
+                tree.SelectedNode = (RadTreeNode)tree.Nodes[0].Nodes[0];
+                Assert.True(FormAccess.Field<RadButton>(form, "btnAddMFTCircuit").Enabled);
+
+                FormAccess.Field<RadDropDownList>(form, "cboProjectSelectForMapping").SelectedIndex = 1;
+
+                Assert.Null(tree.SelectedNode);
+                Assert.False(FormAccess.Field<RadButton>(form, "btnAddMFTCircuit").Enabled);
+                form.Close();
+                ListForm(list).Close();
+            }
+        }
+
         [Theory]
         [InlineData(DialogResult.No)]
         [InlineData(DialogResult.Yes)]

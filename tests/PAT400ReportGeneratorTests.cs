@@ -99,6 +99,20 @@ namespace Dalleno.DokuStore.Tests
             }
         }
 
+        [Fact]
+        public void CreateReport_ClientNotInDatabase_KeepsPostcodeFromTester()
+        {
+            using (new TestDatabase())
+            {
+                PAT400DeviceData data = NewDeviceData();
+                data.TestResults[2].Client.Postcode = "70173";
+
+                Report.PAT400Report report = new PAT400ReportGenerator().CreateReport(data, new PAT400ReportParameter());
+
+                Assert.Equal("70173", report.TestResults[2].Client.ZipCode);
+            }
+        }
+
         [Theory]
         [InlineData("date", new[] { "A1", "A2" })]
         [InlineData("notPassed", new[] { "A2" })]

@@ -348,6 +348,7 @@ namespace Dalleno.DokuStore.Tests
                     string file = ReportFiles(folder).Single();
                     Assert.Equal(device, ReportFileService.GetFileDeviceModel(file));
                     object data = device == ETestingDeviceModel.PAT400 ? (object)ReportFileService.LoadPAT400ReportData(file) : ReportFileService.LoadMFTReportData(file);
+                    F<RadDropDownList>(wizard, "cboTestingDevice").SelectedValue = device == ETestingDeviceModel.PAT400 ? ETestingDeviceModel.MFT1835 : ETestingDeviceModel.PAT400;
                     wizard.OpenReportFileData(file, data);
 
                     Assert.Equal(file, F<RadTextBox>(wizard, "txtImportFile").Text);

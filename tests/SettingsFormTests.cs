@@ -120,6 +120,20 @@ namespace Dalleno.DokuStore.Tests
             }
         }
 
+        [Fact]
+        public void NormsAndAttributes_FreeTextLeftUnticked_WizardShowsItUnticked()
+        {
+            using (new TestDatabase())
+            using (MainForm mainForm = StartProgram())
+            {
+                SettingsForm settings = OpenSettings(mainForm);
+                FormAccess.Field<RadGridView>(settings, "grdMFTVisualTestAttributes").Rows[15].Cells[1].Value = "Erdung";
+                FormAccess.Call(settings, "btnSave_Click", null, EventArgs.Empty);
+
+                Assert.Equal(CheckState.Unchecked, WizardBoxes(Wizard(mainForm), "gbMFTVisualTestAttributes")["Erdung"]);
+            }
+        }
+
         /// <summary>The preset descriptions are locked; the free rows after them and the Aktiv marks stay editable.</summary>
         [Theory]
         [InlineData("grdMFTTestNorm", 5)]

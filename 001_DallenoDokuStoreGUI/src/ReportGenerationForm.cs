@@ -88,9 +88,6 @@ namespace Dalleno.DokuStore.GUI
             // PAT400Report is treated as MFT1835 data.
             _reportDataFromFile = reportData;
 
-            _mftDeviceData = null;
-            _pat400DeviceData = null;
-
             if (reportData is PAT400Report)
             {
                 _reportGenerationParameter.DeviceModel = ETestingDeviceModel.PAT400;
@@ -101,6 +98,11 @@ namespace Dalleno.DokuStore.GUI
                 _reportGenerationParameter.DeviceModel = ETestingDeviceModel.MFT1835;
                 
             }
+            // Selecting the file's device first lets cboTestingDevice_SelectedValueChanged load the
+            // demo data before they are cleared and the file's data are marked for printing.
+            cboTestingDevice.SelectedValue = _reportGenerationParameter.DeviceModel;
+            _mftDeviceData = null;
+            _pat400DeviceData = null;
             _reportGenerationParameter.FileIsReportDataFile = true;
 
             PrepareFormForOpenedReportFile();

@@ -82,7 +82,7 @@ namespace Dalleno.DokuStore.DAL
 				}
 
 				// The preset texts take the first slots and are active; the remaining slots stay
-				// blank for the user's own entries.
+				// blank and unticked (-1, as the settings screen stores it) for the user's own entries.
 				foreach (object[] attributes in ATTRIBUTES)
 				{
 					string[] texts = (string[])attributes[2];
@@ -90,7 +90,7 @@ namespace Dalleno.DokuStore.DAL
 					{
 						bool preset = index <= texts.Length;
 						Execute(conn, transaction, "INSERT INTO [MFTReportAttribute] ([Index], [DisplayText], CheckState, AttributeType) VALUES (@P0, @P1, @P2, @P3)",
-							index, preset ? texts[index - 1] : string.Empty, preset ? 1 : 0, (int)(EMFTReportAttributeType)attributes[0]);
+							index, preset ? texts[index - 1] : string.Empty, preset ? 1 : -1, (int)(EMFTReportAttributeType)attributes[0]);
 					}
 				}
 				transaction.Commit();

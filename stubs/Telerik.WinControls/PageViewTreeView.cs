@@ -222,7 +222,7 @@ namespace Telerik.WinControls.UI
 
         public new RadTreeNode SelectedNode
         {
-            get { return base.SelectedNode as RadTreeNode; }
+            get { return base.SelectedNode != null && base.SelectedNode.TreeView == this ? base.SelectedNode as RadTreeNode : null; }
             set { base.SelectedNode = value; }
         }
 
@@ -239,13 +239,14 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>
-        /// The standard tree drops the selection silently when the selected node is removed or the
-        /// nodes are cleared; it repaints then, and the lost selection is reported here.
+        /// The standard tree drops the selection silently when the selected node is removed, and
+        /// keeps a node that Nodes.Clear() took out, so SelectedNode is null for a node outside the
+        /// tree; the tree repaints after either, and the lost selection is reported here.
         /// </summary>
         protected override void OnInvalidated(InvalidateEventArgs e)
         {
             base.OnInvalidated(e);
-            if (hadSelection && base.SelectedNode == null)
+            if (hadSelection && SelectedNode == null)
             {
                 hadSelection = false;
                 RaiseSelectedNodeChanged(null);

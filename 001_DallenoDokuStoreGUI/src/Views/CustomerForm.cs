@@ -481,9 +481,8 @@ namespace Dalleno.DokuStore.GUI.Views
         {
             RadTreeNode selectedNode = this.tvwMFTInstallations.SelectedNode;
 
-            // Selecting a circuit leaves the Add buttons as they were. So a circuit can be
-            // selected while this button is enabled, and the distribution is then taken from the
-            // circuit's parent node.
+            // A distribution or a circuit enables this button; for a circuit the distribution is
+            // taken from the circuit's parent node.
             if (selectedNode.Tag is MFTDistributionViewModel)
                 _currentInstallationParentItem = selectedNode.Tag as MFTDistributionViewModel;
             else
@@ -669,7 +668,7 @@ namespace Dalleno.DokuStore.GUI.Views
                 this.btnAddMFTDistribution.Enabled = true;
                 this.btnAddMFTCircuit.Enabled = false;
             }
-            else if (this.tvwMFTInstallations.SelectedNode.Tag is MFTDistributionViewModel)
+            else
             {
                 this.btnAddMFTDistribution.Enabled = false;
                 this.btnAddMFTCircuit.Enabled = true;

@@ -43,7 +43,7 @@ namespace Dalleno.DokuStore.ReportGeneration.PAT400
             {
                 cfg.CreateMap<PAT400DeviceData, PAT400.PAT400Report>();
                 cfg.CreateMap<Asset, PAT400.Asset>();
-                cfg.CreateMap<Client, ReportModel.Client>();
+                cfg.CreateMap<Client, ReportModel.Client>().ForMember(d => d.ZipCode, o => o.MapFrom(s => s.Postcode));
                 cfg.CreateMap<IndividualTestResult, PAT400.IndividualTestResult>();
                 cfg.CreateMap<Location, PAT400.Location>();
                 cfg.CreateMap<TestGroup, PAT400.TestGroup>();
