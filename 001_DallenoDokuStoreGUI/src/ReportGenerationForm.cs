@@ -106,8 +106,7 @@ namespace Dalleno.DokuStore.GUI
             _reportGenerationParameter.FileIsReportDataFile = true;
 
             PrepareFormForOpenedReportFile();
-            // Set after PrepareFormForOpenedReportFile, because selecting the device there can run
-            // cboTestingDevice_SelectedValueChanged, which empties txtImportFile.
+            // Set last, because cboTestingDevice_SelectedValueChanged empties txtImportFile.
             txtImportFile.Text = reportFile;
 
         }
