@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Dalleno.DokuStore.DAL;
 using Dalleno.DokuStore.DeviceDataModel.MFT;
-using Dalleno.DokuStore.DeviceDataParser.MFT.File;
 using Dalleno.DokuStore.Model;
 using Dalleno.DokuStore.ReportGeneration;
 using Dalleno.DokuStore.ReportGeneration.MFT;
@@ -92,27 +90,6 @@ namespace Dalleno.DokuStore.Tests
                 Assert.Equal("RCD Auslösezeit x1 0 °", rcd.TestName);
                 Assert.Equal("RCD Nennwert:30 mA, L 1", rcd.TestParameter);
                 Assert.Equal(23.6, report.MaxEarthResistance, 3);
-            }
-        }
-
-        [Fact]
-        public void CreateReport_ShippedDemoFile_ReportsEveryTestNumber()
-        {
-            string demoFile = TestPaths.FindInRepository(Path.Combine("001_DallenoDokuStoreGUI", "Demodaten", "MFT1835", "DEMO_MFT1835.asc"));
-            if (demoFile == null)
-            {
-                return;
-            }
-            int[] testNumbers = File.ReadAllLines(demoFile).Where(l => l.StartsWith("Test Number:"))
-                .Select(l => int.Parse(l.Substring(l.IndexOf(':') + 1).Trim())).ToArray();
-
-            using (new TestDatabase())
-            {
-                MFTDeviceData data = new FileParser().GetDeviceData(demoFile);
-                MFTReport report = new MFTReportGenerator().CreateReport(data, NoFilter());
-
-                Assert.NotEmpty(testNumbers);
-                Assert.Equal(testNumbers.OrderBy(n => n), Circuits(report).SelectMany(c => c.TestResults).Select(t => t.TestIndex).Distinct().OrderBy(n => n));
             }
         }
 

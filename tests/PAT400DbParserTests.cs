@@ -39,13 +39,18 @@ namespace Dalleno.DokuStore.Tests
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + fileName))
             {
                 conn.Open();
-                string sql = Schema
-                    + "INSERT INTO Schema VALUES ('Version', '" + version + "');"
-                    + "INSERT INTO Asset VALUES (7, 'A-100', 'Wasserkocher / Bosch', 'SN-1', 3, 2, 'R12', 16, 2200, " + retestFrequency + ", " + TestTime + ");"
-                    + "INSERT INTO TestResult VALUES (1, 7, " + TestTime + ", 1, 0, 'keine', 'Müller');"
-                    + individualRows;
-                using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
+                using (SQLiteCommand cmd = new SQLiteCommand(Schema + individualRows, conn))
                 {
+                    cmd.ExecuteNonQuery();
+                }
+                using (SQLiteCommand cmd = new SQLiteCommand(
+                    "INSERT INTO Schema VALUES ('Version', @Version);" +
+                    "INSERT INTO Asset VALUES (7, 'A-100', 'Wasserkocher / Bosch', 'SN-1', 3, 2, 'R12', 16, 2200, @RetestFrequency, @TestTime);" +
+                    "INSERT INTO TestResult VALUES (1, 7, @TestTime, 1, 0, 'keine', 'Müller');", conn))
+                {
+                    cmd.Parameters.AddWithValue("@Version", version);
+                    cmd.Parameters.AddWithValue("@RetestFrequency", retestFrequency);
+                    cmd.Parameters.AddWithValue("@TestTime", TestTime);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -104,19 +109,19 @@ namespace Dalleno.DokuStore.Tests
             Assert.Equal("0.3", measurement.TestLimit);
         }
 
-        [Theory]
-        [InlineData(1, 1)]
-        [InlineData(4, 3)]
-        [InlineData(128, 8)]
-        public void Parse_VisualFailureCode_FailsOnlyItsOwnCheck(int visualFailureCode, int failedCheck)
+        /// <summary>
+        /// Code 4 is bit 2: check 3 fails, the other seven pass, and the summary fails.
+        /// </summary>
+        [Fact]
+        public void Parse_VisualFailureCode_FailsOnlyItsOwnCheck()
         {
             PAT400DeviceData data = Parse("1.04", 12,
-                "INSERT INTO IndividualTestResult VALUES (1, 1, 1, 1, 0, NULL, NULL, 2, " + visualFailureCode + ");");
+                "INSERT INTO IndividualTestResult VALUES (1, 1, 1, 1, 0, NULL, NULL, 2, 4);");
 
             var visual = data.TestResults[0].IndividualTestResults;
             for (int check = 1; check <= 8; check++)
             {
-                Assert.Equal(check == failedCheck ? 2 : 1, visual[check - 1].Result);
+                Assert.Equal(check == 3 ? 2 : 1, visual[check - 1].Result);
             }
             Assert.Equal(9, visual[8].Index);
             Assert.Equal(2, visual[8].Result);

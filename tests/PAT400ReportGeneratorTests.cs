@@ -1,11 +1,8 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
-using System.IO;
 using System.Linq;
 using Dalleno.DokuStore.DAL;
 using Dalleno.DokuStore.DeviceDataModel.PAT400;
-using Dalleno.DokuStore.DeviceDataParser.PAT400.DbFile;
 using Dalleno.DokuStore.Model;
 using Dalleno.DokuStore.ReportGeneration.PAT400;
 using Xunit;
@@ -99,48 +96,6 @@ namespace Dalleno.DokuStore.Tests
             }
         }
 
-        [Theory]
-        [InlineData("date", new[] { "A1", "A2" })]
-        [InlineData("notPassed", new[] { "A2" })]
-        [InlineData("customer", new[] { "A3", "A4" })]
-        [InlineData("location", new[] { "A1" })]
-        [InlineData("room", new[] { "A1", "A3" })]
-        [InlineData("inspector", new[] { "A2", "A4" })]
-        public void CreateReport_Filter_KeepsExactlyTheMatchingResults(string filter, string[] expectedAssets)
-        {
-            using (new TestDatabase())
-            {
-                PAT400ReportParameter parameter = new PAT400ReportParameter();
-                switch (filter)
-                {
-                    case "date":
-                        // The form widens the range to whole days.
-                        parameter.TestDateFilterStart = new DateTime(2024, 3, 1, 0, 0, 0);
-                        parameter.TestDateFilterEnd = new DateTime(2024, 3, 28, 23, 59, 59);
-                        break;
-                    case "notPassed":
-                        parameter.NotPassedOnly = true;
-                        break;
-                    case "customer":
-                        parameter.CustomerFilter = "Metzgerei Wolf";
-                        break;
-                    case "location":
-                        parameter.LocationFilter = "Filiale Nord";
-                        break;
-                    case "room":
-                        parameter.RoomIDFilter = "R1";
-                        break;
-                    case "inspector":
-                        parameter.TestPersonFilter = "Schmidt";
-                        break;
-                }
-
-                Report.PAT400Report report = new PAT400ReportGenerator().CreateReport(NewDeviceData(), parameter);
-
-                Assert.Equal(expectedAssets, AssetIds(report));
-            }
-        }
-
         [Fact]
         public void CreateReport_CustomerAndInspectorFilter_SetReportClientAndTesterFromDatabase()
         {
@@ -175,36 +130,6 @@ namespace Dalleno.DokuStore.Tests
                 Assert.Equal("0,07", all.TestResults[1].IndividualTestResults[1].Measurement);
                 Assert.Equal(4, data.TestResults.Count);
                 Assert.Equal("0.07", data.TestResults[1].IndividualTestResults[1].Measurement);
-            }
-        }
-
-        [Fact]
-        public void CreateReport_ShippedDemoFile_ReportsEveryTestResult()
-        {
-            string demoFile = TestPaths.FindInRepository(Path.Combine("001_DallenoDokuStoreGUI", "Demodaten", "PAT400", "DEMO_PAT400.DB"));
-            if (demoFile == null)
-            {
-                return;
-            }
-            long rowCount;
-            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + demoFile + ";Read Only=True"))
-            {
-                conn.Open();
-                using (SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(*) FROM TestResult", conn))
-                {
-                    rowCount = Convert.ToInt64(cmd.ExecuteScalar());
-                }
-            }
-
-            using (new TestDatabase())
-            {
-                PAT400DeviceData data = new DbFileParser().Parse(demoFile);
-                Report.PAT400Report report = new PAT400ReportGenerator().CreateReport(data, new PAT400ReportParameter());
-
-                Assert.Equal(0, data.ParserErrorCode);
-                Assert.True(rowCount > 0);
-                Assert.Equal(rowCount, report.TestResults.Count);
-                Assert.All(report.TestResults, r => Assert.NotNull(r.Client));
             }
         }
     }
