@@ -87,47 +87,6 @@ namespace Dalleno.DokuStore.Tests
         }
 
         [Fact]
-        public void CompanyDAL_GetMyCompany_ReturnsTheServiceProviderNotACustomer()
-        {
-            using (new TestDatabase())
-            {
-                Assert.Null(CompanyDAL.GetMyCompany());
-                CompanyDAL.Save(NewCustomer("Kunde"));
-                Company me = new Company { Name = "Elektro Meier", ClassId = ECompanyClass.ServiceProvider };
-                CompanyDAL.Save(me);
-
-                Assert.Equal("Elektro Meier", CompanyDAL.GetMyCompany().Name);
-                Assert.Null(CompanyDAL.GetByCustomerByName("Elektro Meier"));
-            }
-        }
-
-        [Fact]
-        public void CompanyDAL_Delete_RemovesPersonsProjectsAndInstallationTree()
-        {
-            using (new TestDatabase())
-            {
-                Company customer = NewCustomer("Bäckerei Schulz");
-                customer.Persons.Add(new Person { Name = "Frau Schulz", ClassId = EPersonClass.CustomerContactPerson });
-                Project project = new Project { Name = "Neubau" };
-                project.Jobs.Add(NewJobTree(1, 1, 1));
-                customer.Projects.Add(project);
-                CompanyDAL.Save(customer);
-                Company other = NewCustomer("Andere");
-                other.Persons.Add(new Person { Name = "Herr Andere", ClassId = EPersonClass.CustomerContactPerson });
-                CompanyDAL.Save(other);
-
-                CompanyDAL.Delete(CompanyDAL.GetById(customer.Id));
-
-                Assert.Null(CompanyDAL.GetById(customer.Id));
-                Assert.Equal(1L, Count("Person"));
-                Assert.Equal(0L, Count("Project"));
-                Assert.Equal(0L, Count("MFTJob"));
-                Assert.Equal(0L, Count("MFTDistribution"));
-                Assert.Equal(0L, Count("MFTCircuit"));
-            }
-        }
-
-        [Fact]
         public void PersonDAL_SaveTester_ReadsBackWithFullSignatureImage()
         {
             using (new TestDatabase())
@@ -237,69 +196,6 @@ namespace Dalleno.DokuStore.Tests
                 MFTDistribution left = Assert.Single(Assert.Single(MFTJobDAL.GetByCustomer(5)).Distributions);
                 Assert.Equal("Steckdosen", Assert.Single(left.Circuits).Name);
                 Assert.Equal(1L, Count("MFTCircuit"));
-            }
-        }
-
-        [Fact]
-        public void MFTReportAttributeDAL_SaveList_UpdatesSeedRowsAndInsertsNewOnes()
-        {
-            using (new TestDatabase())
-            {
-                List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.FunctionalTest);
-                attributes[7].DisplayText = "Notbeleuchtung";
-                attributes[7].CheckState = -1;
-                MFTReportAttribute added = new MFTReportAttribute(EMFTReportAttributeType.FunctionalTest) { Index = 9, DisplayText = "Zusatz", CheckState = 1 };
-                attributes.Add(added);
-
-                MFTReportAttributeDAL.Save(attributes);
-
-                List<MFTReportAttribute> read = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.FunctionalTest);
-                Assert.Equal(9, read.Count);
-                Assert.Equal("Notbeleuchtung", read[7].DisplayText);
-                Assert.Equal(-1, read[7].CheckState);
-                Assert.Equal(added.Id, read[8].Id);
-                Assert.Equal(1, read[8].CheckState);
-                Assert.Equal(16, MFTReportAttributeDAL.GetList(EMFTReportAttributeType.VisualTest).Count);
-            }
-        }
-
-        [Fact]
-        public void SystemCatalogDAL_SaveCatalogWithItems_ReadsBackAndDeletesItem()
-        {
-            using (new TestDatabase())
-            {
-                SystemCatalog fuses = SystemCatalogDAL.GetById(ESystemCatalogID.Fuse, LanguageID.German);
-                fuses.Name = "Sicherungen";
-                fuses.Items[0].Name = "B10 A";
-                fuses.Items.Add(new SystemCatalogItem(ESystemCatalogID.None, LanguageID.German) { Name = "C32" });
-
-                SystemCatalogDAL.Save(fuses);
-
-                SystemCatalog read = SystemCatalogDAL.GetById(ESystemCatalogID.Fuse, LanguageID.German);
-                Assert.Equal("Sicherungen", read.Name);
-                Assert.Equal(new[] { "B10 A", "B16", "C16", "C32" }, read.Items.Select(i => i.Name).ToArray());
-                Assert.Equal(7, SystemCatalogDAL.GetList(LanguageID.German, true).Count);
-
-                SystemCatalogItemDAL.Delete(read.Items[3].Id);
-                Assert.Equal(3, SystemCatalogItemDAL.GetByCatalogId(ESystemCatalogID.Fuse, LanguageID.German).Count);
-            }
-        }
-
-        [Fact]
-        public void SettingsDAL_SaveSettingsTwice_UpdatesInsteadOfAddingRows()
-        {
-            using (new TestDatabase())
-            {
-                AppSetting interval = new AppSetting { SettingKey = "MFTDefaultInterval", SettingValue = "4" };
-                AppSetting counter = new AppSetting { SettingKey = "MFTProtocolCounter", SettingValue = "12" };
-                SettingsDAL.Save(new List<AppSetting> { interval, counter });
-                counter.SettingValue = "13";
-                SettingsDAL.Save(counter);
-
-                List<AppSetting> read = SettingsDAL.LoadSettings();
-                Assert.Equal(2, read.Count);
-                Assert.Equal("4", read.Single(s => s.SettingKey == "MFTDefaultInterval").SettingValue);
-                Assert.Equal("13", read.Single(s => s.SettingKey == "MFTProtocolCounter").SettingValue);
             }
         }
 

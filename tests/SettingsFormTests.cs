@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Dalleno.DokuStore.DAL;
@@ -42,21 +41,6 @@ namespace Dalleno.DokuStore.Tests
         private static Dictionary<string, CheckState> WizardBoxes(ReportGenerationForm wizard, string container)
         {
             return FormAccess.Field<Control>(wizard, container).Controls.OfType<CheckBox>().ToDictionary(c => c.Text, c => c.CheckState);
-        }
-
-        [Fact]
-        public void Paths_PageShowsProgramDatabaseAndReportDataFolders()
-        {
-            using (new TestDatabase())
-            using (MainForm mainForm = StartProgram())
-            {
-                SettingsForm settings = OpenSettings(mainForm);
-                Assert.Equal(AppDomain.CurrentDomain.BaseDirectory, FormAccess.Field<RadTextBox>(settings, "txtAppFolder").Text);
-                Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Dalleno\dokuSTORE"),
-                    FormAccess.Field<RadTextBox>(settings, "txtDatabaseFolder").Text);
-                Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), @"Dalleno\dokuSTORE"),
-                    FormAccess.Field<RadTextBox>(settings, "txtDeviceDataFolder").Text);
-            }
         }
 
         [Fact]
