@@ -63,11 +63,6 @@ namespace Telerik.WinControls
             this.items = items;
         }
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
         public void Add(RadItem item)
         {
             items.Add(item.DisplayedItem);

@@ -12,12 +12,6 @@ namespace Telerik.WinControls.UI.Data
 
     public class PositionChangedEventArgs : EventArgs
     {
-        public PositionChangedEventArgs(int position)
-        {
-            Position = position;
-        }
-
-        public int Position { get; private set; }
     }
 }
 
@@ -34,11 +28,6 @@ namespace Telerik.WinControls.UI
     {
         public RadListDataItem()
         {
-        }
-
-        public RadListDataItem(string text)
-        {
-            Text = text;
         }
 
         public RadListDataItem(string text, object value)
@@ -226,7 +215,7 @@ namespace Telerik.WinControls.UI
                 PositionChangedEventHandler indexHandler = SelectedIndexChanged;
                 if (indexHandler != null)
                 {
-                    indexHandler(this, new PositionChangedEventArgs(index));
+                    indexHandler(this, new PositionChangedEventArgs());
                 }
             }
             if (!Equals(value, lastValue))
@@ -310,7 +299,7 @@ namespace Telerik.WinControls.UI
             get
             {
                 int index = SelectedIndex;
-                return index < 0 || index >= Items.Count ? null : new GridViewDataRowInfo(Items[index], index);
+                return index < 0 || index >= Items.Count ? null : new GridViewDataRowInfo(Items[index]);
             }
         }
 

@@ -29,52 +29,42 @@ namespace Telerik.WinControls.UI
     /// <summary>A grid row; DataBoundItem is the object it shows.</summary>
     public class GridViewRowInfo
     {
-        internal GridViewRowInfo(object dataBoundItem, int index)
+        internal GridViewRowInfo(object dataBoundItem)
         {
             DataBoundItem = dataBoundItem;
-            Index = index;
         }
 
         public object DataBoundItem { get; private set; }
-        public int Index { get; private set; }
     }
 
     public class GridViewDataRowInfo : GridViewRowInfo
     {
-        internal GridViewDataRowInfo(object dataBoundItem, int index)
-            : base(dataBoundItem, index)
+        internal GridViewDataRowInfo(object dataBoundItem)
+            : base(dataBoundItem)
         {
         }
     }
 
     public class GridViewCellEventArgs : EventArgs
     {
-        internal GridViewCellEventArgs(GridViewRowInfo row, DataGridViewColumn column, int rowIndex, int columnIndex)
+        internal GridViewCellEventArgs(GridViewRowInfo row, DataGridViewColumn column)
         {
             Row = row;
             Column = column;
-            RowIndex = rowIndex;
-            ColumnIndex = columnIndex;
         }
 
         public GridViewRowInfo Row { get; private set; }
         public DataGridViewColumn Column { get; private set; }
-        public int RowIndex { get; private set; }
-        public int ColumnIndex { get; private set; }
     }
 
     public class GridViewCellCancelEventArgs : CancelEventArgs
     {
-        internal GridViewCellCancelEventArgs(GridViewRowInfo row, DataGridViewColumn column, int rowIndex, int columnIndex)
+        internal GridViewCellCancelEventArgs(int rowIndex, int columnIndex)
         {
-            Row = row;
-            Column = column;
             RowIndex = rowIndex;
             ColumnIndex = columnIndex;
         }
 
-        public GridViewRowInfo Row { get; private set; }
-        public DataGridViewColumn Column { get; private set; }
         public int RowIndex { get; private set; }
         public int ColumnIndex { get; private set; }
     }
@@ -393,7 +383,7 @@ namespace Telerik.WinControls.UI
 
         private GridViewRowInfo RowInfo(int rowIndex)
         {
-            return new GridViewDataRowInfo(Rows[rowIndex].DataBoundItem, rowIndex);
+            return new GridViewDataRowInfo(Rows[rowIndex].DataBoundItem);
         }
 
         private void ApplyMaxWidth(DataGridViewColumn column)
@@ -418,7 +408,7 @@ namespace Telerik.WinControls.UI
             GridViewCellCancelEventHandler handler = CellBeginEdit;
             if (handler != null && !e.Cancel)
             {
-                GridViewCellCancelEventArgs args = new GridViewCellCancelEventArgs(RowInfo(e.RowIndex), Columns[e.ColumnIndex], e.RowIndex, e.ColumnIndex);
+                GridViewCellCancelEventArgs args = new GridViewCellCancelEventArgs(e.RowIndex, e.ColumnIndex);
                 handler(this, args);
                 e.Cancel = args.Cancel;
             }
@@ -430,7 +420,7 @@ namespace Telerik.WinControls.UI
             GridViewCellEventHandler handler = CellDoubleClick;
             if (handler != null && e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
-                handler(this, new GridViewCellEventArgs(RowInfo(e.RowIndex), Columns[e.ColumnIndex], e.RowIndex, e.ColumnIndex));
+                handler(this, new GridViewCellEventArgs(RowInfo(e.RowIndex), Columns[e.ColumnIndex]));
             }
         }
 

@@ -198,14 +198,12 @@ namespace Telerik.WinControls.UI
         }
     }
 
+    /// <summary>The handlers read the tree's SelectedNode; the node given here is not kept.</summary>
     public class RadTreeViewEventArgs : EventArgs
     {
         public RadTreeViewEventArgs(RadTreeNode node)
         {
-            Node = node;
         }
-
-        public RadTreeNode Node { get; private set; }
     }
 
     /// <summary>Tree of RadTreeNode nodes; SelectedNodeChanged follows every change of the selection.</summary>
