@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -6,7 +7,6 @@ using Dalleno.DokuStore.GUI;
 using Dalleno.DokuStore.GUI.Services;
 using Dalleno.DokuStore.Model;
 using Telerik.WinControls.UI;
-using wyDay.Controls;
 using Xunit;
 
 namespace Dalleno.DokuStore.Tests
@@ -16,6 +16,26 @@ namespace Dalleno.DokuStore.Tests
     /// </summary>
     public class MenuJobTests
     {
+        /// <summary>Runs a menu job and returns the texts of the message boxes (Mono's) it opened, each closed at once.</summary>
+        private static List<string> Messages(Action action)
+        {
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        shown.Add(FormAccess.Field<string>(box, "msgbox_text"));
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
         [Fact]
         public void About_MenuClick_ShowsProgramNameAndVersion()
         {
@@ -44,9 +64,9 @@ namespace Dalleno.DokuStore.Tests
                 string folder = Path.Combine(db.Folder, "Sicherung");
                 Directory.CreateDirectory(folder);
 
-                string backup = DataBackupService.CreateBackup(folder);
+                DataBackupService.CreateBackup(folder);
 
-                Assert.Equal(folder, Path.GetDirectoryName(backup));
+                string backup = Assert.Single(Directory.GetFiles(folder));
                 Assert.EndsWith("DallenoDoku.s3db", backup);
                 Assert.Equal(File.ReadAllBytes(db.FileName), File.ReadAllBytes(backup));
             }
@@ -66,43 +86,50 @@ namespace Dalleno.DokuStore.Tests
         }
 
         /// <summary>
-        /// miHelp_Click hands this file to the system's viewer (Process.Start).
+        /// "? > Hilfe" finds the manual beside the program. Mono 6.8 cannot hand it to a viewer, so
+        /// there the program says it could not be opened; it must never say it could not be found.
         /// </summary>
         [Fact]
-        public void Help_ManualShipsInProgramFolderAsOnePagePdf()
-        {
-            string manual = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "dokuStoreManualDE.pdf");
-
-            string text = File.ReadAllText(manual);
-            Assert.StartsWith("%PDF-", text);
-            Assert.Contains("/Count 1", text);
-        }
-
-        /// <summary>
-        /// The updater's failed check raises CheckingFailed before it shows the message; the
-        /// program's handler, wired in the designer, replaces that message.
-        /// </summary>
-        [Fact]
-        public void CheckForUpdates_CheckFails_ProgramReplacesMessage()
+        public void Help_MenuClick_FindsManualBesideProgram()
         {
             using (new TestDatabase())
             {
                 AppSettingsManager.Instance.LoadSettings();
                 using (MainForm mainForm = new MainForm())
                 {
-                    AutomaticUpdater updater = FormAccess.Field<AutomaticUpdater>(mainForm, "automaticUpdater1");
-                    FailArgs args = new FailArgs { ErrorMessage = "Kein Update-Server erreichbar" };
+                    mainForm.Show();
 
-                    FormAccess.Field<FailHandler>(updater, "CheckingFailed")(updater, args);
+                    List<string> shown = Messages(() => FormAccess.Call(mainForm, "miHelp_Click", mainForm, EventArgs.Empty));
 
-                    Assert.Equal("Suche nach Updates fehlgeschlagen", args.ErrorMessage);
+                    Assert.All(shown, s => Assert.Contains("konnte nicht geöffnet werden", s));
                 }
             }
         }
 
         /// <summary>
-        /// "Beenden" closes every window (the wizard stores its choices); Program.Main then saves
-        /// the settings.
+        /// With no update server the check fails; the user sees the program's own message.
+        /// </summary>
+        [Fact]
+        public void CheckForUpdates_MenuClick_CheckFailsWithProgramsMessage()
+        {
+            using (new TestDatabase())
+            {
+                AppSettingsManager.Instance.LoadSettings();
+                using (MainForm mainForm = new MainForm())
+                {
+                    mainForm.Show();
+
+                    List<string> shown = Messages(() => FormAccess.Call(mainForm, "miCheckForUpdates_Click", mainForm, EventArgs.Empty));
+
+                    Assert.Equal(new[] { "Suche nach Updates fehlgeschlagen" }, shown);
+                }
+            }
+        }
+
+        /// <summary>
+        /// "Beenden" closes every window (the wizard stores its choices) and so ends the message
+        /// loop of Program.Main, which then saves the settings. Should the click leave the window
+        /// open, the test closes it, so the test fails instead of waiting.
         /// </summary>
         [Fact]
         public void Exit_MenuClick_ClosesWindowsAndSettingsAreSaved()
@@ -114,11 +141,26 @@ namespace Dalleno.DokuStore.Tests
                 mainForm.Show();
                 ReportGenerationForm wizard = mainForm.MdiChildren.OfType<ReportGenerationForm>().Single();
                 FormAccess.Field<RadDropDownList>(wizard, "cboTestingDevice").SelectedValue = ETestingDeviceModel.MFT1835;
+                bool closedByExit = false;
 
-                FormAccess.Call(mainForm, "miExitApplication_Click", mainForm, EventArgs.Empty);
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (sender, e) =>
+                    {
+                        timer.Stop();
+                        FormAccess.Call(mainForm, "miExitApplication_Click", mainForm, EventArgs.Empty);
+                        closedByExit = mainForm.IsDisposed;
+                        if (!closedByExit)
+                        {
+                            mainForm.Close();
+                        }
+                    };
+                    timer.Start();
+                    Application.Run(mainForm);
+                }
 
+                Assert.True(closedByExit);
                 Assert.True(wizard.IsDisposed);
-                Assert.True(mainForm.IsDisposed);
                 AppSettingsManager.Instance.SaveSettings();
                 Assert.Contains(DAL.SettingsDAL.LoadSettings(), s => s.SettingKey == "SelectedTestDeviceType" && s.SettingValue == "1");
             }

@@ -259,7 +259,9 @@ namespace Dalleno.DokuStore.GUI {
 
         private void miHelp_Click( object sender, EventArgs e )
         {
-            string helpFileName = Path.Combine( Application.StartupPath, "dokuStoreManualDE.pdf" );
+            // Beside the program, found like the demo files and report templates (also when a test
+            // runner hosts the program).
+            string helpFileName = Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "dokuStoreManualDE.pdf" );
 
             // Checked first so a missing manual gets its own message. The catch below covers
             // failures of Process.Start, such as no program associated with PDF files.

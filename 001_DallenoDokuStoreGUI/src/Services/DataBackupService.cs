@@ -16,7 +16,7 @@ namespace Dalleno.DokuStore.GUI.Services
         /// Copies the file the database provider works on (Program.InitDatabaseProvider sets it).
         /// Throws when the copy fails; the caller shows the error message.
         /// </summary>
-        internal static string CreateBackup(string folder)
+        internal static void CreateBackup(string folder)
         {
             string dbName;
             using (IDbConnection connection = DbProvider.Instance.GetConnection())
@@ -25,7 +25,6 @@ namespace Dalleno.DokuStore.GUI.Services
             }
             string target = Path.Combine(folder, DateTime.Now.ToString("yyyyMMdd_HHmmss_") + WorkingDirectories.DATABASE_NAME);
             File.Copy(dbName, target, false);
-            return target;
         }
     }
 }
