@@ -198,12 +198,9 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>The handlers read the tree's SelectedNode; the node given here is not kept.</summary>
+    /// <summary>The handlers read the tree's SelectedNode.</summary>
     public class RadTreeViewEventArgs : EventArgs
     {
-        public RadTreeViewEventArgs(RadTreeNode node)
-        {
-        }
     }
 
     /// <summary>Tree of RadTreeNode nodes; SelectedNodeChanged follows every change of the selection.</summary>
@@ -233,7 +230,7 @@ namespace Telerik.WinControls.UI
         {
             base.OnAfterSelect(e);
             hadSelection = true;
-            RaiseSelectedNodeChanged(e.Node as RadTreeNode);
+            RaiseSelectedNodeChanged();
         }
 
         /// <summary>
@@ -247,16 +244,16 @@ namespace Telerik.WinControls.UI
             if (hadSelection && SelectedNode == null)
             {
                 hadSelection = false;
-                RaiseSelectedNodeChanged(null);
+                RaiseSelectedNodeChanged();
             }
         }
 
-        private void RaiseSelectedNodeChanged(RadTreeNode node)
+        private void RaiseSelectedNodeChanged()
         {
             RadTreeViewEventHandler handler = SelectedNodeChanged;
             if (handler != null)
             {
-                handler(this, new RadTreeViewEventArgs(node));
+                handler(this, new RadTreeViewEventArgs());
             }
         }
 
