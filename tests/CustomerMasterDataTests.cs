@@ -78,6 +78,19 @@ namespace Dalleno.DokuStore.Tests
             return shown;
         }
 
+        /// <summary>Runs a show call and tells whether the view came up as a modal dialog; closes it.</summary>
+        private static bool ShownModal(Form view, Action show)
+        {
+            bool modal = false;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) => { timer.Stop(); modal = view.Modal; view.Close(); };
+                timer.Start();
+                show();
+            }
+            return modal;
+        }
+
         private static Company StoredCustomer()
         {
             Company customer = DALTests.NewCustomer("Bäckerei Schulz");
@@ -111,14 +124,31 @@ namespace Dalleno.DokuStore.Tests
                 Assert.Equal("Frau Schulz", FormAccess.Field<RadGridView>(edited, "grdContactPersons").Rows[0].Cells["colContactPersonName"].Value);
                 Assert.Equal("Neubau", FormAccess.Field<RadGridView>(edited, "grdProjects").Rows[0].Cells["colProjectName"].Value);
                 Assert.Equal("2-J2", FormAccess.Field<RadTreeView>(edited, "tvwMFTInstallations").Nodes[0].Text);
-                edited.Close();
 
+                // Both detail forms are open at once; Ok closes them in the other order.
                 CustomerForm copy = Open(list, "DuplicateCustomer");
                 Assert.Equal(0, Customer(copy).Id);
                 Assert.Equal("Bäckerei Schulz", FormAccess.Field<Control>(copy, "txtName").Text);
                 Assert.Single(Customer(copy).Projects.Single().Jobs.Single().ChildItems.Single().ChildItems);
-                copy.Close();
+                Click(copy, "btnClose_Click");
+                Click(edited, "btnClose_Click");
+                Assert.Equal(2, list.ViewModel.Companies.Count);
                 ListForm(list).Close();
+            }
+        }
+
+        [Fact]
+        public void CustomerListAndForm_ShownModalWithMdiParent_ShowAsDialog()
+        {
+            using (new TestDatabase())
+            using (Form mainForm = new Form { IsMdiContainer = true })
+            {
+                CustomerListViewController list = new CustomerListViewController();
+                list.Init(new object[] { null });
+                CustomerDetailViewController detail = new CustomerDetailViewController();
+                detail.Init(new object[] { CompanyViewModel.CreateCustomer() });
+                Assert.True(ShownModal(ListForm(list), () => list.ShowView(true, mainForm)));
+                Assert.True(ShownModal(FormAccess.Field<CustomerForm>(detail, "_view"), () => detail.ShowView(true, mainForm)));
             }
         }
 
@@ -198,6 +228,11 @@ namespace Dalleno.DokuStore.Tests
                 Click(form, "btnAddMFTJob_Click");
                 Click(form, "btnCancelInstallationMappingEdit_Click");
                 Assert.Single(tree.Nodes);
+                tree.SelectedNode = (RadTreeNode)tree.Nodes[0];
+                Click(form, "btnAddMFTDistribution_Click");
+                Click(form, "btnRemoveInstallationMapping_Click");
+                Click(form, "btnCancelInstallationMappingEdit_Click");
+                Assert.Single(tree.Nodes[0].Nodes);
                 Click(form, "btnAddMFTJob_Click");
                 Type(form, "txtMFTMappingKey", "NV");
                 Click(form, "btnSaveCurrentInstallationMapping_Click");

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -35,6 +36,44 @@ namespace Dalleno.DokuStore.Tests
                 bitmap.Save(file);
             }
             return Image.FromFile(file);
+        }
+
+        /// <summary>
+        /// Runs an action, picks the file in the file dialog it opens (Mono's) and answers the
+        /// message box that may follow; returns that message.
+        /// </summary>
+        private static string PickFile(Action action, string file)
+        {
+            string shown = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        List<Control> controls = Descendants(box).ToList();
+                        ComboBox fileName = controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                        if (fileName != null)
+                        {
+                            fileName.Text = file;
+                            controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                        }
+                        else
+                        {
+                            shown = FormAccess.Field<string>(box, "msgbox_text");
+                            box.Controls.OfType<Button>().First().PerformClick();
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
         private static MyCompanyDataViewController Open()
@@ -86,6 +125,32 @@ namespace Dalleno.DokuStore.Tests
                 Assert.Equal("Elektro Muster GmbH", report.MyData.Name);
                 Assert.Equal("Musterstadt", report.MyData.City);
                 Assert.Equal(stored.LogoImage, report.MyData.LogoImage);
+            }
+        }
+
+        [Fact]
+        public void LogoAndSignature_PickedFileIsNoImage_ShowsMessageAndKeepsPicture()
+        {
+            using (new TestDatabase())
+            {
+                MyCompanyDataViewController controller = Open();
+                Form view = View(controller);
+                RadGridView grid = FormAccess.Field<RadGridView>(view, "grdTestPersons");
+                FormAccess.Call(view, "btnAddNewTestPerson_Click", null, EventArgs.Empty);
+                string file = TestPaths.WriteTempFile(".png", "kein Bild");
+                try
+                {
+                    Assert.Contains("keine lesbare Bilddatei", PickFile(() => FormAccess.Call(view, "btnSelectLogoFile_Click", null, EventArgs.Empty), file));
+                    Assert.Null(controller.ViewModel.Company.LogoImage);
+                    DataGridViewCellEventArgs signatureCell = new DataGridViewCellEventArgs(grid.Columns["colContactPersonSignature"].Index, 0);
+                    Assert.Contains("keine lesbare Bilddatei", PickFile(() => FormAccess.Call(grid, "OnCellDoubleClick", signatureCell), file));
+                    Assert.Null(controller.ViewModel.Company.Persons[0].SignatureImage);
+                }
+                finally
+                {
+                    File.Delete(file);
+                    view.Close();
+                }
             }
         }
 

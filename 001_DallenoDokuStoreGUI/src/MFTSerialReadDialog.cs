@@ -62,7 +62,7 @@ namespace Dalleno.DokuStore.GUI
 
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            ReadDataFromMFTDevice();
+            ReadDataFromMFTDevice((string)e.Argument);
         }
 
         private void worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -71,11 +71,17 @@ namespace Dalleno.DokuStore.GUI
 
         /// <summary>
         /// Also raised when the read throws, so the buttons are re-enabled and the waiting bar
-        /// stops either way.
+        /// stops either way; the error is then shown.
         /// </summary>
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             StopReadMFTDeviceData();
+            if (e.Error != null)
+            {
+                RadMessageBox.Show("Fehler beim Lesen der Daten vom Prüfgerät!\n\r" + e.Error.Message, "Fehler",
+                                   MessageBoxButtons.OK,
+                                   RadMessageIcon.Error);
+            }
         }
 
 
@@ -100,7 +106,8 @@ namespace Dalleno.DokuStore.GUI
             ReadDataWaitingBar.Visible = true;
             ReadDataWaitingBar.StartWaiting();
 
-            _worker.RunWorkerAsync();
+            // The port name is read here, on the UI thread, and handed to the worker.
+            _worker.RunWorkerAsync(cboTestDeviceCOMPort.Text);
         }
 
         private void StopReadMFTDeviceData()
@@ -126,10 +133,9 @@ namespace Dalleno.DokuStore.GUI
             }
         }
 
-        private void ReadDataFromMFTDevice()
+        private void ReadDataFromMFTDevice(string comport)
         {
             var parser = new SerialPortParser();
-            string comport = cboTestDeviceCOMPort.Text;
 
             var memoryStream = new MemoryStream();
             var rawDataStreamWriter = new StreamWriter(memoryStream);

@@ -108,8 +108,14 @@ namespace Dalleno.DokuStore.GUI
                 if (int.TryParse(value, out processId))
                 {
                     // GetProcessById throws if that process no longer runs, e.g. a stale id left
-                    // from an earlier session.
-                    process = Process.GetProcessById(processId);
+                    // from an earlier session; process then stays null.
+                    try
+                    {
+                        process = Process.GetProcessById(processId);
+                    }
+                    catch (ArgumentException)
+                    {
+                    }
                 }
 
                 // A failed foreground switch, such as a zero MainWindowHandle, also leads to the

@@ -247,6 +247,9 @@ namespace Dalleno.DokuStore.GUI
             // Cleared first because this runs again on every country change and from
             // UpdateFilterControls. The Take methods read every RadCheckBox in the container, so
             // stale boxes would be reported as well.
+            // The removed check boxes are disposed, so their window handles are released.
+            foreach (Control control in pnlMFTTestNorm.Controls.Cast<Control>().ToList())
+                control.Dispose();
             pnlMFTTestNorm.Controls.Clear();
             List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.TestNorm);
 
@@ -321,6 +324,8 @@ namespace Dalleno.DokuStore.GUI
         /// </summary>
         private void ConfigureMFTVisualAttributes()
         {
+            foreach (Control control in gbMFTVisualTestAttributes.Controls.Cast<Control>().ToList())
+                control.Dispose();
             gbMFTVisualTestAttributes.Controls.Clear();
             List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.VisualTest);
             
@@ -373,6 +378,8 @@ namespace Dalleno.DokuStore.GUI
         /// </summary>
         private void ConfigureMFTFunctionalAttributes()
         {
+            foreach (Control control in gbMFTFunctionalTestAttributes.Controls.Cast<Control>().ToList())
+                control.Dispose();
             gbMFTFunctionalTestAttributes.Controls.Clear();
             List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.FunctionalTest);
 
@@ -423,6 +430,8 @@ namespace Dalleno.DokuStore.GUI
         /// </summary>
         private void ConfigureMFTPotentialEqualizationAttributes()
         {
+            foreach (Control control in gbMFTPotentialEqualizationAttributes.Controls.Cast<Control>().ToList())
+                control.Dispose();
             gbMFTPotentialEqualizationAttributes.Controls.Clear();
             List<MFTReportAttribute> attributes = MFTReportAttributeDAL.GetList(EMFTReportAttributeType.PotentialEqualizationPass);
 
@@ -869,10 +878,9 @@ namespace Dalleno.DokuStore.GUI
             bool validationOk = true;
             if (_reportGenerationParameter.DeviceModel == ETestingDeviceModel.MFT1835)
             {                
-                // A 0 in a test number field means no bound and is sent as -1, but this check
-                // still applies. Start 5 with end 0 fails because 0 < 5, so an open end only
-                // passes with a start of 0.
-                if (numMFTFilterTestNoEnd.Value < numMFTFilterTestNoStart.Value)
+                // A 0 in a test number field means no bound and is sent as -1, so an end of 0
+                // is not compared with the start.
+                if (numMFTFilterTestNoEnd.Value > 0 && numMFTFilterTestNoEnd.Value < numMFTFilterTestNoStart.Value)
                 {
                     validationOk = false;
                     RadMessageBox.Show("Endwert bei Filter 'Messung Nr. (REC)' ist kleiner als der Startwert. Es werden keine Daten selektiert!",

@@ -228,8 +228,8 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>
-    /// Data grid bound by field name. SelectedRows lists the selected rows (the rows of the selected
-    /// cells in cell selection); CellBeginEdit and CellDoubleClick report data cells only.
+    /// Data grid bound by field name. SelectedRows lists the selected rows (none in cell selection,
+    /// where only cells are selected); CellBeginEdit and CellDoubleClick report data cells only.
     /// </summary>
     public class RadGridView : DataGridView
     {
@@ -303,16 +303,6 @@ namespace Telerik.WinControls.UI
                     foreach (DataGridViewRow row in base.SelectedRows)
                     {
                         indexes.Add(row.Index);
-                    }
-                }
-                else
-                {
-                    foreach (DataGridViewCell cell in SelectedCells)
-                    {
-                        if (!indexes.Contains(cell.RowIndex))
-                        {
-                            indexes.Add(cell.RowIndex);
-                        }
                     }
                 }
                 indexes.Sort();

@@ -52,20 +52,32 @@ namespace Dalleno.DokuStore.GUI.Services
         {
             var serializer = new XmlSerializer(typeof(PAT400Report));
             var sr = new StreamReader(reportFile, Encoding.UTF8);
-            var report = serializer.Deserialize(sr) as PAT400Report;
-            sr.Close();
-            sr.Dispose();
-            return report;
+            try
+            {
+                var report = serializer.Deserialize(sr) as PAT400Report;
+                return report;
+            }
+            finally
+            {
+                sr.Close();
+                sr.Dispose();
+            }
         }
 
         internal static MFTReport LoadMFTReportData(string reportFile)
         {
             var serializer = new XmlSerializer(typeof(MFTReport));
             var sr = new StreamReader(reportFile, Encoding.UTF8);
-            var report = serializer.Deserialize(sr) as MFTReport;
-            sr.Close();
-            sr.Dispose();
-            return report;
+            try
+            {
+                var report = serializer.Deserialize(sr) as MFTReport;
+                return report;
+            }
+            finally
+            {
+                sr.Close();
+                sr.Dispose();
+            }
         }
     }
 }

@@ -131,7 +131,8 @@ namespace Dalleno.DokuStore.GUI.ViewController
         /// </summary>
         private void customerDetailController_CustomerDetailFormClosed(object sender, EventArgs e)
         {
-            _customerDetailController.CustomerDetailFormClosed -= customerDetailController_CustomerDetailFormClosed;
+            // The sender is the controller whose form closed; another detail form may still be open.
+            ((CustomerDetailViewController)sender).CustomerDetailFormClosed -= customerDetailController_CustomerDetailFormClosed;
             _customerDetailController = null;
             LoadCustomers();
             _view.OnUpdateView("Initialized");

@@ -80,7 +80,8 @@ namespace Dalleno.DokuStore.GUI.Views
         /// <param name="mdiParent">The MDI parent.</param>
        public void ShowView(bool modal, Form mdiParent)
         {
-            if (mdiParent != null)
+            // A form that becomes an MDI child cannot also be shown with ShowDialog.
+            if (mdiParent != null && !modal)
                 this.MdiParent = mdiParent;
 
             if (modal)
@@ -742,7 +743,9 @@ namespace Dalleno.DokuStore.GUI.Views
 
         private void btnRemoveInstallationMapping_Click(object sender, EventArgs e)
         {
-            if (_currentInstallationItem == null)
+            // A new item not yet saved has no tree node and is in no collection, so there is
+            // nothing to remove.
+            if (_currentInstallationItem == null || _currentInstallationItem.TreeNode == null)
                 return;
 
             if (_currentInstallationItem is MFTJobViewModel)

@@ -48,7 +48,8 @@ namespace Dalleno.DokuStore.GUI.Views
        
         public void ShowView(bool modal, Form mdiParent)
         {
-            if(mdiParent != null)
+            // A form that becomes an MDI child cannot also be shown with ShowDialog.
+            if(mdiParent != null && !modal)
             {
                 this.MdiParent = mdiParent;
             }

@@ -83,9 +83,9 @@ namespace Dalleno.DokuStore.GUI.Views.MyCompanyData
         /// <param name="mdiParent">The parent form if the view should be shown in an MDI child.</param>
         public void ShowView(bool modal, System.Windows.Forms.Form mdiParent)
         {
-            // A form that becomes an MDI child cannot also be shown with ShowDialog. Callers
-            // should not pass an mdiParent together with modal set to true.
-            if (mdiParent != null)
+            // A form that becomes an MDI child cannot also be shown with ShowDialog, so a modal
+            // view gets no MDI parent.
+            if (mdiParent != null && !modal)
             {
                 MdiParent = mdiParent;
             }
@@ -238,8 +238,9 @@ namespace Dalleno.DokuStore.GUI.Views.MyCompanyData
             grdTestPersons.EnableAlternatingRowColor = true;
 
             grdTestPersons.ShowGroupPanel = false;
-            // Single cell selection keeps GetSelectedTesterPerson tied to one person.
-            grdTestPersons.SelectionMode = Telerik.WinControls.UI.GridViewSelectionMode.CellSelect;
+            // Single row selection keeps GetSelectedTesterPerson tied to one person; a selected
+            // cell alone would leave SelectedRows empty.
+            grdTestPersons.SelectionMode = Telerik.WinControls.UI.GridViewSelectionMode.FullRowSelect;
             grdTestPersons.MultiSelect = false;
 
             CreateTestPersonGridColumns();
@@ -350,17 +351,25 @@ namespace Dalleno.DokuStore.GUI.Views.MyCompanyData
                 OpenFileDialog openDlg = new OpenFileDialog();
                 if (openDlg.ShowDialog() == DialogResult.OK)
                 {
-                    // Image.FromFile throws when the file is not a readable image, and nothing
-                    // here catches that. GDI+ also keeps the file locked while the image exists.
-                    System.Drawing.Image signatureImage = System.Drawing.Image.FromFile(openDlg.FileName);
-                    // The row comes from the event rather than the selection, so the image goes to
-                    // the person whose cell was clicked.
-                    ViewModels.PersonViewModel selectedTestPerson = e.Row.DataBoundItem as ViewModels.PersonViewModel;
-                    if (selectedTestPerson != null)
+                    // Image.FromFile throws when the file is not a readable image; the signature
+                    // then stays as it was. GDI+ keeps the file locked while the image exists.
+                    try
                     {
-                        selectedTestPerson.SignatureImage = signatureImage;
+                        System.Drawing.Image signatureImage = System.Drawing.Image.FromFile(openDlg.FileName);
+                        // The row comes from the event rather than the selection, so the image goes to
+                        // the person whose cell was clicked.
+                        ViewModels.PersonViewModel selectedTestPerson = e.Row.DataBoundItem as ViewModels.PersonViewModel;
+                        if (selectedTestPerson != null)
+                        {
+                            selectedTestPerson.SignatureImage = signatureImage;
+                        }
+                    }
+                    catch (OutOfMemoryException)
+                    {
+                        Telerik.WinControls.RadMessageBox.Show("Die gewählte Datei ist keine lesbare Bilddatei!", "Fehler", MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Error);
                     }
                 }
+                openDlg.Dispose();
             }
         }
 
@@ -374,12 +383,20 @@ namespace Dalleno.DokuStore.GUI.Views.MyCompanyData
             var openFileDialog = new OpenFileDialog();
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                var image = System.Drawing.Image.FromFile(openFileDialog.FileName);
-                // pbLogo is not data-bound, because BindData assigns it only once. Both the view
-                // model and the picture box must therefore be set.
-                _controller.ViewModel.Company.LogoImage = image;
-                pbLogo.Image = image;
+                try
+                {
+                    var image = System.Drawing.Image.FromFile(openFileDialog.FileName);
+                    // pbLogo is not data-bound, because BindData assigns it only once. Both the view
+                    // model and the picture box must therefore be set.
+                    _controller.ViewModel.Company.LogoImage = image;
+                    pbLogo.Image = image;
+                }
+                catch (OutOfMemoryException)
+                {
+                    Telerik.WinControls.RadMessageBox.Show("Die gewählte Datei ist keine lesbare Bilddatei!", "Fehler", MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Error);
+                }
             }
+            openFileDialog.Dispose();
         }
         #endregion
 
