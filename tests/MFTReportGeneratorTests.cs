@@ -142,6 +142,25 @@ namespace Dalleno.DokuStore.Tests
         }
 
         [Fact]
+        public void CreateReport_SecondReportWithoutProjectOrCustomer_ShowsNoNamesOfTheFirst()
+        {
+            using (new TestDatabase())
+            {
+                MFTDeviceData data = MFTParserTests.Parse(MFTParserTests.Header + AscBlocks);
+                MFTReportGenerator generator = new MFTReportGenerator();
+                MFTReportParameter withProject = NoFilter();
+                withProject.Project = SaveProject();
+                Assert.Equal("Hauptverteilung", generator.CreateReport(data, withProject).Jobs[0].Name);
+
+                MFTReport again = generator.CreateReport(data, NoFilter());
+
+                Assert.Null(again.Jobs[0].Name);
+                Assert.Null(again.Jobs[0].Distributions[0].Name);
+                Assert.All(Circuits(again), c => Assert.Null(c.Name));
+            }
+        }
+
+        [Fact]
         public void CreateReport_Attributes_FillSlotsByIndexAndCheckState()
         {
             using (new TestDatabase())

@@ -35,6 +35,10 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
         private ReportModel.MFT.MFTReport GetReportData(MFTDeviceData deviceData, MFTReportParameter reportParameter)
         {
             //hole mft job daten aus der DB
+            // The job list lives in a field shared by all calls, so it is reset here; without the
+            // reset, a second report with neither project nor customer would reuse the first
+            // report's jobs.
+            _customerMFTJobs = null;
             if (reportParameter.Project != null)
             {
                 _customerMFTJobs = Dalleno.DokuStore.DAL.MFTJobDAL.GetByProject(reportParameter.Project.Id);
