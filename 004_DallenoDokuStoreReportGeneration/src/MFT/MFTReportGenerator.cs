@@ -1021,10 +1021,9 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
             rtr.TestName = "Durchgang";
             rtr.TestParameter = string.Format("Anschluss:{0}, L {1}", itr.Wire, itr.Phase);
 
-            double dMeasureValue = double.MinValue;
-            // When the reading is null or empty, the start value double.MinValue stays and is
-            // printed as a huge negative number. When the text does not parse, TryParse writes 0
-            // instead.
+            double dMeasureValue = 0.0;
+            // When the reading is null or empty, 0 Ohm is printed, as for insulation and earth.
+            // When the text does not parse, TryParse writes 0 as well.
             if (!string.IsNullOrEmpty(itr.MeasuredResistance))
             {
                 double.TryParse(itr.MeasuredResistance, NumberStyles.AllowDecimalPoint, new CultureInfo("en-US").NumberFormat, out dMeasureValue);

@@ -48,7 +48,7 @@ namespace Dalleno.DokuStore.ReportGeneration.ValueMapper
                     else if (subTypeId == 2) 
                     { testName = "Berührungsstrom"; }
                     else if (subTypeId == 3) 
-                    { testName = "Ersatz-Ableitstrom"; }
+                    { testName = "Ersatzableitstrom"; }
                     else { testName = "Schutzleiterstrom";  }
                     break;
                 case 6: testName = "Funktionsprüfung (Leistung)"; break;
