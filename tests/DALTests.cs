@@ -101,11 +101,12 @@ namespace Dalleno.DokuStore.Tests
                     NoSignatureText = true,
                     SignatureImage = signature
                 };
+                Person contact = new Person { Name = "Müller", ClassId = EPersonClass.CustomerContactPerson, SignatureImage = new byte[0] };
                 using (IDbConnection conn = DbProvider.Instance.GetConnection())
                 {
                     conn.Open();
                     PersonDAL.Save(tester, conn);
-                    PersonDAL.Save(new Person { Name = "Müller", ClassId = EPersonClass.CustomerContactPerson }, conn);
+                    PersonDAL.Save(contact, conn);
                 }
 
                 Person read = PersonDAL.GetTestPersonByName("Müller");
@@ -115,6 +116,7 @@ namespace Dalleno.DokuStore.Tests
                 Assert.True(read.NoSignatureText);
                 Assert.Equal(signature, read.SignatureImage);
                 Assert.Equal(tester.Id, Assert.Single(PersonDAL.GetTestPersons()).Id);
+                Assert.Empty(PersonDAL.GetById(contact.Id).SignatureImage);
 
                 PersonDAL.DeleteById(tester.Id);
                 Assert.Null(PersonDAL.GetById(tester.Id));
@@ -196,6 +198,24 @@ namespace Dalleno.DokuStore.Tests
                 MFTDistribution left = Assert.Single(Assert.Single(MFTJobDAL.GetByCustomer(5)).Distributions);
                 Assert.Equal("Steckdosen", Assert.Single(left.Circuits).Name);
                 Assert.Equal(1L, Count("MFTCircuit"));
+            }
+        }
+
+        [Fact]
+        public void SchemaManager_AddColumn_AddsColumnOfTheGivenType()
+        {
+            using (new TestDatabase())
+            {
+                SchemaManager.AddColumn("Project", "Notice", "TEXT", true);
+
+                using (IDbConnection conn = DbProvider.Instance.GetConnection())
+                {
+                    conn.Open();
+                    using (IDbCommand cmd = DbProvider.Instance.GetCommand("SELECT [type] FROM pragma_table_info('Project') WHERE [name] = 'Notice'", conn))
+                    {
+                        Assert.Equal("TEXT", cmd.ExecuteScalar());
+                    }
+                }
             }
         }
 

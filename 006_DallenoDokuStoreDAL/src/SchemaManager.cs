@@ -18,9 +18,9 @@ namespace Dalleno.DokuStore.DAL
         public static void AddColumn(string tableName, string columnName, string dbTypeName, bool allowNull)
         {
             StringBuilder sbSchema = new StringBuilder();
-            // Table and column names are formatted straight into the SQL text, because parameters
-            // cannot stand for identifiers.
-            sbSchema.AppendFormat("ALTER TABLE {0} ADD {1}", tableName, columnName);
+            // Table and column names and the type name are formatted straight into the SQL text,
+            // because parameters cannot stand for identifiers or types.
+            sbSchema.AppendFormat("ALTER TABLE {0} ADD {1} {2}", tableName, columnName, dbTypeName);
             if (allowNull)
             {
                 sbSchema.Append(" NULL");
