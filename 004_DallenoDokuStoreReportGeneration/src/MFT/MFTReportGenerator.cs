@@ -35,6 +35,10 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
         private ReportModel.MFT.MFTReport GetReportData(MFTDeviceData deviceData, MFTReportParameter reportParameter)
         {
             //hole mft job daten aus der DB
+            // The job list lives in a field shared by all calls, so it is reset here; without the
+            // reset, a second report with neither project nor customer would reuse the first
+            // report's jobs.
+            _customerMFTJobs = null;
             if (reportParameter.Project != null)
             {
                 _customerMFTJobs = Dalleno.DokuStore.DAL.MFTJobDAL.GetByProject(reportParameter.Project.Id);
@@ -1017,10 +1021,9 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
             rtr.TestName = "Durchgang";
             rtr.TestParameter = string.Format("Anschluss:{0}, L {1}", itr.Wire, itr.Phase);
 
-            double dMeasureValue = double.MinValue;
-            // When the reading is null or empty, the start value double.MinValue stays and is
-            // printed as a huge negative number. When the text does not parse, TryParse writes 0
-            // instead.
+            double dMeasureValue = 0.0;
+            // When the reading is null or empty, 0 Ohm is printed, as for insulation and earth.
+            // When the text does not parse, TryParse writes 0 as well.
             if (!string.IsNullOrEmpty(itr.MeasuredResistance))
             {
                 double.TryParse(itr.MeasuredResistance, NumberStyles.AllowDecimalPoint, new CultureInfo("en-US").NumberFormat, out dMeasureValue);
