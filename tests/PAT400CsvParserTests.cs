@@ -1,8 +1,10 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
 using Dalleno.DokuStore.DeviceDataModel.PAT400;
+using Dalleno.DokuStore.DeviceDataParser;
 using Dalleno.DokuStore.DeviceDataParser.PAT400.CSV;
 using Xunit;
 
@@ -101,7 +103,7 @@ namespace Dalleno.DokuStore.Tests
         }
 
         [Fact]
-        public void Parse_ExportFile_ReadsRowsUntilBlankLine()
+        public void Parse_ExportFile_ReadsRowsAlsoAfterBlankLine()
         {
             string[] first = NewRow();
             first[Col.AssetID] = "A-100";
@@ -131,13 +133,13 @@ namespace Dalleno.DokuStore.Tests
             string[] afterBlankLine = NewRow();
             afterBlankLine[Col.AssetID] = "A-103";
 
-            PAT400DeviceData data = Parse(ToCsv(Header(), first, second, unfinished) + "\r\n" + ToCsv(afterBlankLine));
+            PAT400DeviceData data = Parse(ToCsv(Header(), first, second, unfinished) + "\r\n" + ToCsv(afterBlankLine) + "\r\n");
 
             Assert.Equal(0, data.ParserErrorCode);
             Assert.Equal("PAT400", data.PATModel);
             Assert.Equal("PAT-4711", data.PATSerialNumber);
-            Assert.Equal(new[] { "A-100", "A-101", "A-102" }, data.TestResults.Select(r => r.Asset.Id).ToArray());
-            Assert.Equal(new[] { 2, 1, 0 }, data.TestResults.Select(r => r.ResultTotal).ToArray());
+            Assert.Equal(new[] { "A-100", "A-101", "A-102", "A-103" }, data.TestResults.Select(r => r.Asset.Id).ToArray());
+            Assert.Equal(new[] { 2, 1, 0, 0 }, data.TestResults.Select(r => r.ResultTotal).ToArray());
 
             TestResult result = data.TestResults[0];
             Assert.Equal(new DateTime(2024, 3, 28, 14, 5, 0), result.TestDateTime);
@@ -167,15 +169,48 @@ namespace Dalleno.DokuStore.Tests
             Assert.Equal(2, insulation.Result);
         }
 
-        [Fact]
-        public void Parse_HeaderShorterThan110Fields_GivesErrorCode1()
+        /// <summary>
+        /// Rows are read up to column 110, so a file of 110 columns is refused like a shorter one.
+        /// </summary>
+        [Theory]
+        [InlineData(109)]
+        [InlineData(110)]
+        public void Parse_FileShorterThan111Columns_GivesErrorCode1(int columns)
         {
-            string[] shortHeader = Enumerable.Range(0, 109).Select(i => "Feld" + i).ToArray();
+            string[] shortHeader = Enumerable.Range(0, columns).Select(i => "Feld" + i).ToArray();
 
-            PAT400DeviceData data = Parse(ToCsv(shortHeader, NewRow()));
+            PAT400DeviceData data = Parse(ToCsv(shortHeader, NewRow().Take(columns).ToArray()));
 
             Assert.Equal(1, data.ParserErrorCode);
             Assert.Empty(data.TestResults);
+        }
+
+        [Fact]
+        public void Parse_ExportFile_ClosesTheFile()
+        {
+            string fileName = TestPaths.WriteTempFile(".csv", ToCsv(Header(), NewRow()));
+            try
+            {
+                Assert.Single(new CSVParser().Parse(fileName).TestResults);
+                using (new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                }
+            }
+            finally
+            {
+                File.Delete(fileName);
+            }
+        }
+
+        /// <summary>
+        /// The tester writes dot decimals; the tests run under the German culture (comma decimals).
+        /// </summary>
+        [Fact]
+        public void StringConverter_DotDecimalUnderGermanCulture_ReadsTesterValue()
+        {
+            Assert.Equal(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+            Assert.Equal(0.25, StringConverter.GetDouble("0.25"));
+            Assert.Equal(1.5, StringConverter.GetDouble("1.5"));
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace Dalleno.DokuStore.DeviceDataParser
 {
     public class StringConverter
@@ -23,9 +25,9 @@ namespace Dalleno.DokuStore.DeviceDataParser
             }
 
             double result = 0.0;
-            // This uses the current culture, so "1.5" may not parse on a machine that uses a comma
-            // as the decimal separator.
-            double.TryParse(stringValue, out result);
+            // The tester writes a dot as the decimal separator, so "1.5" is read the same on a
+            // machine that uses a comma.
+            double.TryParse(stringValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result);
             return result;
         }
     }

@@ -37,10 +37,12 @@ namespace Dalleno.DokuStore.DeviceDataParser.CSVReader
         /// </summary>
         public bool ReadRow(CsvRow row)
         {
-            // ReadLine returns null at end of stream. An empty line is treated the same way, so a
-            // blank line in the middle of a file ends reading as if the file had finished.
+            // ReadLine returns null at end of stream. Blank lines are skipped, so rows after a
+            // blank line in the middle of a file are still read.
             row.LineText = ReadLine();
-            if (String.IsNullOrEmpty(row.LineText))
+            while (row.LineText != null && row.LineText.Length == 0)
+                row.LineText = ReadLine();
+            if (row.LineText == null)
                 return false;
 
             int pos = 0;

@@ -30,7 +30,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 // short header stops parsing with error code 1 and no test results.
                 if (count == 0)
                 {
-                    if (csvRow.Count < 110)
+                    if (csvRow.Count < 111)
                     {
                         //unexpected csv file format
                         deviceData.ParserErrorCode = 1;
@@ -88,6 +88,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 }
                 count++;
             }
+            csvFileReader.Close();
             return deviceData;
         }
 
