@@ -140,6 +140,23 @@ namespace Dalleno.DokuStore.Tests
             Assert.Equal("0.11", results[9].Measurement);
         }
 
+        /// <summary>
+        /// Result 2 names an asset without Asset row, result 3 an asset whose location has no row.
+        /// </summary>
+        [Fact]
+        public void Parse_IndexWithoutRow_KeepsResultWithoutThatData()
+        {
+            PAT400DeviceData data = Parse("1.04", 12,
+                "INSERT INTO Asset VALUES (8, 'A-200', 'Toaster', 'SN-2', 3, 5, NULL, 10, 800, 12, NULL);" +
+                "INSERT INTO TestResult VALUES (2, 99, NULL, 1, 0, NULL, NULL), (3, 8, NULL, 2, 0, NULL, NULL);");
+
+            Assert.Equal(new[] { "A-100", null, "A-200" }, data.TestResults.Select(r => r.Asset == null ? null : r.Asset.Id).ToArray());
+            Assert.Null(data.TestResults[1].Location);
+            Assert.Null(data.TestResults[2].Location);
+            Assert.Null(data.TestResults[2].Client);
+            Assert.Equal(2, data.TestResults[2].ResultTotal);
+        }
+
         [Fact]
         public void Parse_SchemaVersionBelow104_IsRejectedWithoutResults()
         {

@@ -478,8 +478,13 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.DbFile
         {
             Asset asset = null;
             _assetDictionary.TryGetValue(index, out asset);
-            // An AssetIndex that has no Asset row leaves asset null, so this line throws a
-            // NullReferenceException. The same holds for a missing location in GetLocation.
+            // An AssetIndex that has no Asset row leaves the result without asset, location and
+            // client, as a NULL AssetIndex does. The same holds for a missing location in
+            // GetLocation.
+            if (asset == null)
+            {
+                return;
+            }
             asset.TestGroup = GetTestGroup(asset.TestGroupIndex);
 
             GetLocation(asset.LocationIndex, testResult);
@@ -535,6 +540,10 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.DbFile
         {
             Location location = null;
             _locationDictionary.TryGetValue(locationIndex, out location);
+            if (location == null)
+            {
+                return;
+            }
             testResult.Client = GetClient(location.ClientIndex);
 
             testResult.Location = location;
