@@ -96,6 +96,53 @@ namespace Dalleno.DokuStore.Tests
             }
         }
 
+        /// <summary>
+        /// A block the parser cannot read ("Test Number: x") gives null, first or later, and the
+        /// port is closed and released for the next read.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void SerialRead_BlockFailsToParse_ReturnsNullAndClosesPort(bool firstBlock)
+        {
+            string good = "Job: 1\nTest Number: 1\nBoard Number: 1\nCircuit Number: 1\nTest Type: Voltage\n\n";
+            string bad = good.Replace("Test Number: 1", "Test Number: x");
+            string asc = TestPaths.WriteTempFile(".asc", MFTParserTests.Header + (firstBlock ? bad + good : good + bad));
+            string port = Path.Combine(Path.GetTempPath(), "dokustore-ttyMFT-" + Guid.NewGuid().ToString("N"));
+            Process device = StartDevice(asc, port);
+            try
+            {
+                SerialPortParser parser = new SerialPortParser();
+                using (StreamWriter writer = new StreamWriter(new MemoryStream()))
+                {
+                    Assert.Null(parser.GetDeviceData(port, writer));
+                }
+                Assert.Null(FormAccess.Field<System.IO.Ports.SerialPort>(parser, "_serialPort"));
+            }
+            finally
+            {
+                device.Kill();
+                device.WaitForExit(5000);
+                File.Delete(asc);
+                File.Delete(port);
+                File.Delete(port + ".mono-config");
+            }
+        }
+
+        /// <summary>
+        /// A framing error or overrun raises ErrorReceived on a worker thread, where a throw would end
+        /// the program; the parser records it as error 5.
+        /// </summary>
+        [Fact]
+        public void SerialRead_LineError_IsRecordedWithoutThrowing()
+        {
+            SerialPortParser parser = new SerialPortParser();
+
+            FormAccess.Call(parser, "_serialPort_ErrorReceived", null, null);
+
+            Assert.Equal(5, parser.ErrorNo);
+        }
+
         private static Process StartDevice(string asc, string port)
         {
             string script = TestPaths.FindInRepository(Path.Combine("stubs", "MFT1835Device", "mft1835_device.py"));

@@ -18,8 +18,8 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT.SerialPort
 
 		/// <summary>
 		/// 1 means the open failed, 2 means close failed, 3 means dispose failed, 4 means no answer
-		/// arrived in time, and 5 means another exception during an exchange. Successful calls do
-		/// not reset it, except OpenPort, which resets it on a successful open.
+		/// arrived in time, and 5 means another exception or a line error during an exchange.
+		/// Successful calls do not reset it, except OpenPort, which resets it on a successful open.
 		/// </summary>
 		private int _errorNo;
 		public int ErrorNo
@@ -45,7 +45,8 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT.SerialPort
 			string answer = string.Empty;
 			answer = this.SendCommand("i");
 
-			if (string.IsNullOrEmpty(answer))
+			// An answer cut short before the end of its third line counts as no answer.
+			if (string.IsNullOrEmpty(answer) || answer.Split('\n').Length < 4)
 			{
                 DisposePort();
 				return null;
@@ -98,7 +99,15 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT.SerialPort
                 
                 // The first block is parsed with no current result, so it always starts a new
                 // TestResult.
-                tr = MFTDataParser.ExtractTestResult(answer, null);
+                try
+                {
+                    tr = MFTDataParser.ExtractTestResult(answer, null);
+                }
+                catch (Exception)
+                {
+                    DisposePort();
+                    return null;
+                }
 				currentTestResult = tr;
 
 				//add txt data
@@ -132,7 +141,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT.SerialPort
 				    }
 				    catch (Exception)
 				    {
-				        // The port is left open on this path.
+				        DisposePort();
 				        return null;
 				    }
 				}
@@ -400,9 +409,9 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT.SerialPort
 
 		private void _serialPort_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
 		{
-			// This runs on a SerialPort worker thread. An exception thrown there is not caught by
-			// the try blocks in this class.
-			throw new NotImplementedException("Serial Port Error");
+			// This runs on a SerialPort worker thread, where an exception would end the process, so
+			// the line error is only recorded.
+			_errorNo = 5;
 		}
 
 		private void _serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
