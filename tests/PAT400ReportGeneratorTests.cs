@@ -129,6 +129,28 @@ namespace Dalleno.DokuStore.Tests
         }
 
         [Fact]
+        public void CreateReport_ResultWithoutAssetRow_IsKeptAndNoCustomerLocationOrRoomMatchesIt()
+        {
+            using (new TestDatabase())
+            {
+                PAT400DeviceData data = NewDeviceData();
+                // As the .DB parser leaves a result whose asset index has no Asset row.
+                TestResult orphan = NewResult(null, null, null, null, "Müller", new DateTime(2024, 3, 2), 1);
+                orphan.Asset = null;
+                orphan.Client = null;
+                orphan.Location = null;
+                data.TestResults.Add(orphan);
+
+                Report.PAT400Report report = new PAT400ReportGenerator().CreateReport(data, new PAT400ReportParameter());
+                Assert.Equal(5, report.TestResults.Count);
+                Assert.Null(report.TestResults[4].Asset);
+
+                PAT400ReportParameter parameter = new PAT400ReportParameter { CustomerFilter = "Metzgerei Wolf", LocationFilter = "Laden", RoomIDFilter = "R1" };
+                Assert.Equal(new[] { "A3" }, AssetIds(new PAT400ReportGenerator().CreateReport(data, parameter)));
+            }
+        }
+
+        [Fact]
         public void CreateReport_TwiceFromSameDeviceData_BuildsBothAndLeavesDataUnchanged()
         {
             using (new TestDatabase())

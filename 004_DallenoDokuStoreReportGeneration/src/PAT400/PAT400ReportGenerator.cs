@@ -113,9 +113,9 @@ namespace Dalleno.DokuStore.ReportGeneration.PAT400
                 // filter Customer
                 if (!String.IsNullOrEmpty(reportParameter.CustomerFilter))
                 {
-                    // Matching is exact and case-sensitive; a result with a null Client throws
-                    // here when a customer filter is set.
-                    if (!reportParameter.CustomerFilter.Equals(testResult.Client.Name))
+                    // Matching is exact and case-sensitive; a result without Client (the parser
+                    // found no asset or location row for it) does not match.
+                    if (testResult.Client == null || !reportParameter.CustomerFilter.Equals(testResult.Client.Name))
                     {
                         testResultsToDelete.Add(testResult);
                     }
@@ -124,7 +124,7 @@ namespace Dalleno.DokuStore.ReportGeneration.PAT400
                 // filter Location
                 if (!String.IsNullOrEmpty(reportParameter.LocationFilter))
                 {
-                    if (!reportParameter.LocationFilter.Equals(testResult.Location.Name))
+                    if (testResult.Location == null || !reportParameter.LocationFilter.Equals(testResult.Location.Name))
                     {
                         testResultsToDelete.Add(testResult);
                     }
@@ -133,9 +133,8 @@ namespace Dalleno.DokuStore.ReportGeneration.PAT400
                 // filter RoomID
                 if (!String.IsNullOrEmpty(reportParameter.RoomIDFilter))
                 {
-                    // Room filtering needs Asset to be present on every result while this filter
-                    // is set.
-                    if (!reportParameter.RoomIDFilter.Equals(testResult.Asset.Room))
+                    // A result without Asset does not match a room filter.
+                    if (testResult.Asset == null || !reportParameter.RoomIDFilter.Equals(testResult.Asset.Room))
                     {
                         testResultsToDelete.Add(testResult);
                     }
@@ -425,6 +424,11 @@ namespace Dalleno.DokuStore.ReportGeneration.PAT400
         {
             foreach (PAT400.TestResult item in reportData.TestResults)
             {
+                // A result without asset has no asset id and retest frequency to build on.
+                if (item.Asset == null)
+                {
+                    continue;
+                }
                 // Protokoll No erzeugen
                 item.ProtocolNo = String.Format("{0}-{1}", item.Asset.Id, item.TestDateTime.ToString("yyyyMMdd"));
 
