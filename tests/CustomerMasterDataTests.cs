@@ -59,7 +59,7 @@ namespace Dalleno.DokuStore.Tests
         }
 
         /// <summary>Runs an action and answers the message box it opens (Mono's) with the given button.</summary>
-        private static string Answer(Action action, DialogResult answer)
+        internal static string Answer(Action action, DialogResult answer)
         {
             string shown = null;
             using (Timer timer = new Timer { Interval = 50 })

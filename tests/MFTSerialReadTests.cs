@@ -41,15 +41,7 @@ namespace Dalleno.DokuStore.Tests
             {
                 using (MFTSerialReadDialog dialog = new MFTSerialReadDialog())
                 {
-                    dialog.Show();
-                    FormAccess.Field<RadDropDownList>(dialog, "cboTestDeviceCOMPort").Text = port;
-                    FormAccess.Call(dialog, "btnReadDataFromDevice_Click", dialog, EventArgs.Empty);
-                    RadButton btnClose = FormAccess.Field<RadButton>(dialog, "btnClose");
-                    Assert.False(btnClose.Enabled);
-                    for (DateTime end = DateTime.Now.AddSeconds(30); !btnClose.Enabled && DateTime.Now < end; Thread.Sleep(20))
-                    {
-                        Application.DoEvents();
-                    }
+                    ReadInDialog(dialog, port);
 
                     MFTDeviceData read = dialog.MftDeviceData;
                     Assert.NotNull(read);
@@ -75,6 +67,46 @@ namespace Dalleno.DokuStore.Tests
                 File.Delete(asc);
                 File.Delete(port);
                 File.Delete(port + ".mono-config");
+            }
+        }
+
+        [Fact]
+        public void SerialRead_DeviceSendsUnreadableBlock_DialogSaysNoDataWereRead()
+        {
+            string asc = TestPaths.WriteTempFile(".asc", MFTParserTests.Header + "Job: 1\nTest Number: x\nBoard Number: 1\nCircuit Number: 1\nTest Type: Voltage\n\n");
+            string port = Path.Combine(Path.GetTempPath(), "dokustore-ttyMFT-" + Guid.NewGuid().ToString("N"));
+            Process device = StartDevice(asc, port);
+            try
+            {
+                using (MFTSerialReadDialog dialog = new MFTSerialReadDialog())
+                {
+                    string shown = CustomerMasterDataTests.Answer(() => ReadInDialog(dialog, port), DialogResult.OK);
+
+                    Assert.Equal("Die Daten konnten nicht vom Prüfgerät gelesen werden!", shown);
+                    Assert.Null(dialog.MftDeviceData);
+                }
+            }
+            finally
+            {
+                device.Kill();
+                device.WaitForExit(5000);
+                File.Delete(asc);
+                File.Delete(port);
+                File.Delete(port + ".mono-config");
+            }
+        }
+
+        /// <summary>Reads from the port as "Daten lesen" does and waits until the dialog can be closed again.</summary>
+        private static void ReadInDialog(MFTSerialReadDialog dialog, string port)
+        {
+            dialog.Show();
+            FormAccess.Field<RadDropDownList>(dialog, "cboTestDeviceCOMPort").Text = port;
+            FormAccess.Call(dialog, "btnReadDataFromDevice_Click", dialog, EventArgs.Empty);
+            RadButton btnClose = FormAccess.Field<RadButton>(dialog, "btnClose");
+            Assert.False(btnClose.Enabled);
+            for (DateTime end = DateTime.Now.AddSeconds(30); !btnClose.Enabled && DateTime.Now < end; Thread.Sleep(20))
+            {
+                Application.DoEvents();
             }
         }
 

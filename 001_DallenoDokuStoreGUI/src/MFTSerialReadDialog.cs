@@ -71,14 +71,15 @@ namespace Dalleno.DokuStore.GUI
 
         /// <summary>
         /// Also raised when the read throws, so the buttons are re-enabled and the waiting bar
-        /// stops either way; the error is then shown.
+        /// stops either way. A read that threw or gave no data (the parser returns null when the
+        /// device does not answer or sends a block it cannot read) is reported.
         /// </summary>
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             StopReadMFTDeviceData();
-            if (e.Error != null)
+            if (e.Error != null || _mftDeviceData == null)
             {
-                RadMessageBox.Show("Fehler beim Lesen der Daten vom Prüfgerät!\n\r" + e.Error.Message, "Fehler",
+                RadMessageBox.Show("Die Daten konnten nicht vom Prüfgerät gelesen werden!", "Fehler",
                                    MessageBoxButtons.OK,
                                    RadMessageIcon.Error);
             }
