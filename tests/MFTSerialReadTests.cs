@@ -32,12 +32,9 @@ namespace Dalleno.DokuStore.Tests
         {
             // Without it Mono cannot open the stand-in's pty and the dialog would stop in a message box.
             Assert.False(string.IsNullOrEmpty(Environment.GetEnvironmentVariable("MONO_CONFIG")), "run under tests/run.sh, which sets MONO_CONFIG");
-            string asc = TestPaths.WriteTempFile(".asc", MFTParserTests.Header + Blocks);
-            string port = Path.Combine(Path.GetTempPath(), "dokustore-ttyMFT-" + Guid.NewGuid().ToString("N"));
             string dataFolder = FileService.GetDataPath(WorkingDirectories.MFT_DEVICEDATA_PATH);
             string[] filesBefore = Directory.GetFiles(dataFolder);
-            Process device = StartDevice(asc, port);
-            try
+            WithDevice(Blocks, (asc, port) =>
             {
                 using (MFTSerialReadDialog dialog = new MFTSerialReadDialog())
                 {
@@ -59,24 +56,13 @@ namespace Dalleno.DokuStore.Tests
                         File.Delete(saved);
                     }
                 }
-            }
-            finally
-            {
-                device.Kill();
-                device.WaitForExit(5000);
-                File.Delete(asc);
-                File.Delete(port);
-                File.Delete(port + ".mono-config");
-            }
+            });
         }
 
         [Fact]
         public void SerialRead_DeviceSendsUnreadableBlock_DialogSaysNoDataWereRead()
         {
-            string asc = TestPaths.WriteTempFile(".asc", MFTParserTests.Header + "Job: 1\nTest Number: x\nBoard Number: 1\nCircuit Number: 1\nTest Type: Voltage\n\n");
-            string port = Path.Combine(Path.GetTempPath(), "dokustore-ttyMFT-" + Guid.NewGuid().ToString("N"));
-            Process device = StartDevice(asc, port);
-            try
+            WithDevice("Job: 1\nTest Number: x\nBoard Number: 1\nCircuit Number: 1\nTest Type: Voltage\n\n", (asc, port) =>
             {
                 using (MFTSerialReadDialog dialog = new MFTSerialReadDialog())
                 {
@@ -85,15 +71,7 @@ namespace Dalleno.DokuStore.Tests
                     Assert.Equal("Die Daten konnten nicht vom Prüfgerät gelesen werden!", shown);
                     Assert.Null(dialog.MftDeviceData);
                 }
-            }
-            finally
-            {
-                device.Kill();
-                device.WaitForExit(5000);
-                File.Delete(asc);
-                File.Delete(port);
-                File.Delete(port + ".mono-config");
-            }
+            });
         }
 
         /// <summary>Reads from the port as "Daten lesen" does and waits until the dialog can be closed again.</summary>
@@ -139,10 +117,7 @@ namespace Dalleno.DokuStore.Tests
         {
             string good = "Job: 1\nTest Number: 1\nBoard Number: 1\nCircuit Number: 1\nTest Type: Voltage\n\n";
             string bad = good.Replace("Test Number: 1", "Test Number: x");
-            string asc = TestPaths.WriteTempFile(".asc", MFTParserTests.Header + (firstBlock ? bad + good : good + bad));
-            string port = Path.Combine(Path.GetTempPath(), "dokustore-ttyMFT-" + Guid.NewGuid().ToString("N"));
-            Process device = StartDevice(asc, port);
-            try
+            WithDevice(firstBlock ? bad + good : good + bad, (asc, port) =>
             {
                 SerialPortParser parser = new SerialPortParser();
                 using (StreamWriter writer = new StreamWriter(new MemoryStream()))
@@ -150,15 +125,7 @@ namespace Dalleno.DokuStore.Tests
                     Assert.Null(parser.GetDeviceData(port, writer));
                 }
                 Assert.Null(FormAccess.Field<System.IO.Ports.SerialPort>(parser, "_serialPort"));
-            }
-            finally
-            {
-                device.Kill();
-                device.WaitForExit(5000);
-                File.Delete(asc);
-                File.Delete(port);
-                File.Delete(port + ".mono-config");
-            }
+            });
         }
 
         /// <summary>
@@ -173,6 +140,29 @@ namespace Dalleno.DokuStore.Tests
             FormAccess.Call(parser, "_serialPort_ErrorReceived", null, null);
 
             Assert.Equal(5, parser.ErrorNo);
+        }
+
+        /// <summary>
+        /// Serves the blocks from the device stand-in on a new pty link and runs the read with the
+        /// .asc file and the link; stops the stand-in and removes both afterwards.
+        /// </summary>
+        private static void WithDevice(string blocks, Action<string, string> read)
+        {
+            string asc = TestPaths.WriteTempFile(".asc", MFTParserTests.Header + blocks);
+            string port = Path.Combine(Path.GetTempPath(), "dokustore-ttyMFT-" + Guid.NewGuid().ToString("N"));
+            Process device = StartDevice(asc, port);
+            try
+            {
+                read(asc, port);
+            }
+            finally
+            {
+                device.Kill();
+                device.WaitForExit(5000);
+                File.Delete(asc);
+                File.Delete(port);
+                File.Delete(port + ".mono-config");
+            }
         }
 
         private static Process StartDevice(string asc, string port)
