@@ -81,9 +81,10 @@ namespace Dalleno.DokuStore.Tests
         {
             using (new TestDatabase())
             {
-                ReportFiles(dataFolder, true);
                 using (ReportGenerationForm wizard = OpenWizard(device == ETestingDeviceModel.PAT400 ? ETestingDeviceModel.MFT1835 : ETestingDeviceModel.PAT400))
                 {
+                    // Emptied after the start, which may back up both demo files (in the same second or not).
+                    ReportFiles(dataFolder, true);
                     F<RadDropDownList>(wizard, "cboTestingDevice").SelectedValue = device;
 
                     Assert.Single(ReportFiles(dataFolder), f => f.EndsWith(backupEnd));
