@@ -2,7 +2,7 @@
 # Stand-in for the MFT1835 tester on a serial port, written for this project's tests (used only
 # behind the program's demo lock). It opens a pty pair, links the program's end to <link-path>
 # (open that path as the serial port name) and answers the download protocol of
-# 007/src/MFT/SerialPort/SerialPortParser.cs from an .asc file:
+# Dalleno.DokuStore.DeviceDataParser/MFT/SerialPort/SerialPortParser.cs from an .asc file:
 #   i  -> "Instrument type: T", "Serial number: S", "Firmware version: F" (each line ends in \r\n)
 #   d  -> first result block, n -> next block, then "All results downloaded"; x -> "OK" (end)
 # A block is one "Job:" line and its following lines, as FileParser splits the file, so the blocks
