@@ -28,8 +28,7 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
                 throw new ArgumentNullException("deviceData");
             }
 
-            ReportModel.MFT.MFTReport result = GetReportData(deviceData, reportParameter);
-            return result;
+            return GetReportData(deviceData, reportParameter);
         }
 
         private ReportModel.MFT.MFTReport GetReportData(MFTDeviceData deviceData, MFTReportParameter reportParameter)
@@ -1065,7 +1064,7 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
             // is in Ohm, for example "2500000" gives 2.5 MOhm and "1234567" gives 1.23 MOhm.
             if (dMeasureValue != double.MinValue)
             {
-                dMesureMOhm = Math.Round(dMeasureValue / (double)1E6, 2);
+                dMesureMOhm = Math.Round(dMeasureValue / 1E6, 2);
             }
 
             if (bLargerThan == true)

@@ -24,9 +24,7 @@ namespace Dalleno.DokuStore.ReportGeneration.PAT400
             // Überprüfen der Übergabe-Parameter
             if (deviceData == null) throw new ArgumentNullException("deviceData");
 
-            PAT400.PAT400Report report = GetReportData(deviceData, reportParameter);
-
-            return report;
+            return GetReportData(deviceData, reportParameter);
         }
 
         /// <summary>
