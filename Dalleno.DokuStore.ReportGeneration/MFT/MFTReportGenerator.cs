@@ -753,39 +753,39 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
 
                 reportCircuitTestResults = null;
 
-                if (itr.TestType == 1)
+                if (itr.TestType == (int)ETestType.Voltage)
                 {
                     reportCircuitTestResults = GetVoltageTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 2)
+                else if (itr.TestType == (int)ETestType.Continuity)
                 {
                     reportCircuitTestResults = GetContinuityTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 3)
+                else if (itr.TestType == (int)ETestType.Insulation)
                 {
                     reportCircuitTestResults = GetInsulationTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 4)
+                else if (itr.TestType == (int)ETestType.Earth)
                 {
                     reportCircuitTestResults = GetEarthTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 5)
+                else if (itr.TestType == (int)ETestType.CurrentClamp)
                 {
                     reportCircuitTestResults = GetCurrentClampTestResult(deviceTestResult, itr);
                 }
-                else if ((itr.TestType == 6) || (itr.TestType == 8))
+                else if ((itr.TestType == (int)ETestType.RCDTripTime) || (itr.TestType == (int)ETestType.RCD12))
                 {
                     reportCircuitTestResults = GetRCDTripTimeTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 7)
+                else if (itr.TestType == (int)ETestType.RCDRamp)
                 {
                     reportCircuitTestResults = GetRCDRampTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 9)
+                else if (itr.TestType == (int)ETestType.RCDAuto)
                 {
                     reportCircuitTestResults = GetRCDAutoTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 10)
+                else if (itr.TestType == (int)ETestType.Loop)
                 {
                     reportCircuitTestResults = GetLoopTestResult(deviceTestResult, itr);
                 }
