@@ -1059,21 +1059,21 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
                 double.TryParse(measuredResistance, NumberStyles.AllowDecimalPoint, new CultureInfo("en-US").NumberFormat, out dMeasureValue);
             }
 
-            double dMesureMOhm = 0.0;
+            double dMeasureMOhm = 0.0;
             // MinValue only survives an empty reading, and then 0 MOhm is shown. The device value
             // is in Ohm, for example "2500000" gives 2.5 MOhm and "1234567" gives 1.23 MOhm.
             if (dMeasureValue != double.MinValue)
             {
-                dMesureMOhm = Math.Round(dMeasureValue / 1E6, 2);
+                dMeasureMOhm = Math.Round(dMeasureValue / 1E6, 2);
             }
 
             if (bLargerThan == true)
             {
-                rtr.MeasuredValue = string.Format(">{0} MOhm", dMesureMOhm);
+                rtr.MeasuredValue = string.Format(">{0} MOhm", dMeasureMOhm);
             }
             else
             {
-                rtr.MeasuredValue = string.Format("{0} MOhm", dMesureMOhm);
+                rtr.MeasuredValue = string.Format("{0} MOhm", dMeasureMOhm);
             }
 
             rtr.TestParameter = string.Format("Uprüf:{0} V, Anschluss:{1}, L {2} ", itr.SetVoltage, itr.Wire, itr.Phase);
