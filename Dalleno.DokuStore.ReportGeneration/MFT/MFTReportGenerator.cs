@@ -28,8 +28,7 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
                 throw new ArgumentNullException("deviceData");
             }
 
-            ReportModel.MFT.MFTReport result = GetReportData(deviceData, reportParameter);
-            return result;
+            return GetReportData(deviceData, reportParameter);
         }
 
         private ReportModel.MFT.MFTReport GetReportData(MFTDeviceData deviceData, MFTReportParameter reportParameter)
@@ -754,39 +753,39 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
 
                 reportCircuitTestResults = null;
 
-                if (itr.TestType == 1)
+                if (itr.TestType == (int)ETestType.Voltage)
                 {
                     reportCircuitTestResults = GetVoltageTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 2)
+                else if (itr.TestType == (int)ETestType.Continuity)
                 {
                     reportCircuitTestResults = GetContinuityTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 3)
+                else if (itr.TestType == (int)ETestType.Insulation)
                 {
                     reportCircuitTestResults = GetInsulationTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 4)
+                else if (itr.TestType == (int)ETestType.Earth)
                 {
                     reportCircuitTestResults = GetEarthTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 5)
+                else if (itr.TestType == (int)ETestType.CurrentClamp)
                 {
                     reportCircuitTestResults = GetCurrentClampTestResult(deviceTestResult, itr);
                 }
-                else if ((itr.TestType == 6) || (itr.TestType == 8))
+                else if ((itr.TestType == (int)ETestType.RCDTripTime) || (itr.TestType == (int)ETestType.RCD12))
                 {
                     reportCircuitTestResults = GetRCDTripTimeTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 7)
+                else if (itr.TestType == (int)ETestType.RCDRamp)
                 {
                     reportCircuitTestResults = GetRCDRampTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 9)
+                else if (itr.TestType == (int)ETestType.RCDAuto)
                 {
                     reportCircuitTestResults = GetRCDAutoTestResult(deviceTestResult, itr);
                 }
-                else if (itr.TestType == 10)
+                else if (itr.TestType == (int)ETestType.Loop)
                 {
                     reportCircuitTestResults = GetLoopTestResult(deviceTestResult, itr);
                 }
@@ -1060,21 +1059,21 @@ namespace Dalleno.DokuStore.ReportGeneration.MFT
                 double.TryParse(measuredResistance, NumberStyles.AllowDecimalPoint, new CultureInfo("en-US").NumberFormat, out dMeasureValue);
             }
 
-            double dMesureMOhm = 0.0;
+            double dMeasureMOhm = 0.0;
             // MinValue only survives an empty reading, and then 0 MOhm is shown. The device value
             // is in Ohm, for example "2500000" gives 2.5 MOhm and "1234567" gives 1.23 MOhm.
             if (dMeasureValue != double.MinValue)
             {
-                dMesureMOhm = Math.Round(dMeasureValue / (double)1E6, 2);
+                dMeasureMOhm = Math.Round(dMeasureValue / 1E6, 2);
             }
 
             if (bLargerThan == true)
             {
-                rtr.MeasuredValue = string.Format(">{0} MOhm", dMesureMOhm);
+                rtr.MeasuredValue = string.Format(">{0} MOhm", dMeasureMOhm);
             }
             else
             {
-                rtr.MeasuredValue = string.Format("{0} MOhm", dMesureMOhm);
+                rtr.MeasuredValue = string.Format("{0} MOhm", dMeasureMOhm);
             }
 
             rtr.TestParameter = string.Format("Uprüf:{0} V, Anschluss:{1}, L {2} ", itr.SetVoltage, itr.Wire, itr.Phase);
