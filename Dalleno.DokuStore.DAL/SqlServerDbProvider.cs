@@ -18,8 +18,7 @@ namespace Dalleno.DokuStore.DAL
 
 		public IDbConnection GetConnection()
 		{
-			SqlConnection conn = new SqlConnection(_connectionString);
-			return conn;
+			return new SqlConnection(_connectionString);
 		}
 
 		/// <summary>
@@ -33,16 +32,14 @@ namespace Dalleno.DokuStore.DAL
 
 		public IDbCommand GetCommand(string commandText, IDbConnection conn)
 		{
-			SqlCommand cmd = new SqlCommand(commandText, conn as SqlConnection);
-			return cmd;
+			return new SqlCommand(commandText, conn as SqlConnection);
 		}
 
 		public IDataParameter GetDbParameter(string name, DbType dbType, int size)
 		{
 			// SqlParameter takes a SqlDbType, so the generic DbType is converted first.
 			SqlDbType sqlDbType = TypeConvertor.ToSqlDbType(dbType);
-			SqlParameter parameter = new SqlParameter(name, sqlDbType, size);
-			return parameter;
+			return new SqlParameter(name, sqlDbType, size);
 		}
 
 		/// <summary>

@@ -18,8 +18,7 @@ namespace Dalleno.DokuStore.DAL
 
 		public IDbConnection GetConnection()
 		{
-            SQLiteConnection conn = new SQLiteConnection(_connectionString);
-			return conn;
+			return new SQLiteConnection(_connectionString);
 		}
 
 		/// <summary>
@@ -34,14 +33,12 @@ namespace Dalleno.DokuStore.DAL
         
 		public IDbCommand GetCommand(string commandText, IDbConnection conn)
 		{
-			SQLiteCommand cmd = new SQLiteCommand(commandText, conn as SQLiteConnection);
-			return cmd;
+			return new SQLiteCommand(commandText, conn as SQLiteConnection);
 		}
 
 		public IDataParameter GetDbParameter(string name, DbType dbType, int size)
 		{
-            SQLiteParameter parameter = new SQLiteParameter(name, dbType, size);
-			return parameter;
+			return new SQLiteParameter(name, dbType, size);
 		}
 
 		/// <summary>
