@@ -44,7 +44,7 @@ namespace Dalleno.DokuStore.DAL
 		public static Company GetMyCompany()
 		{
 			// Only the ID is read here, and the full record comes from GetById. If several rows
-			// have the OurCompany class, ExecuteScalar takes the first row.
+			// have the ServiceProvider class, ExecuteScalar takes the first row.
 			string selectSql = "SELECT [ID] FROM [Company] WHERE ClassID = @ClassID";
 
 			IDbConnection conn = DbProvider.Instance.GetConnection();
