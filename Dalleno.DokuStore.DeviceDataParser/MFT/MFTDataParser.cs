@@ -250,7 +250,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT
         private static ETestType ExtractTestType(string[] resultArray)
         {
             // If no "Test Type" line exists, the value stays empty and GetTestType returns
-            // UNKNOWN.
+            // None.
             KeyValuePair<string, string> testTypeEntry = new KeyValuePair<string, string>("", "");
 
             foreach (string resultRow in resultArray)

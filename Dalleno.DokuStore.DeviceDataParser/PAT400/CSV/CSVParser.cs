@@ -222,21 +222,21 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             Asset asset = new Asset();
             asset.Id = assetID;
             asset.SerialNumber = csvRow[20];
-            string descriptionAndmanufacturer = csvRow[21];
+            string descriptionAndManufacturer = csvRow[21];
             // Column 21 holds "description / manufacturer". Only the text before the first slash
             // and the text after it are kept, so "Drill / Acme / X" gives the manufacturer "Acme".
-            if (!string.IsNullOrEmpty(descriptionAndmanufacturer) && descriptionAndmanufacturer.Contains('/'))
+            if (!string.IsNullOrEmpty(descriptionAndManufacturer) && descriptionAndManufacturer.Contains('/'))
             {
-                string[] descriptionAndmanufacturerParts = descriptionAndmanufacturer.Split(new Char[] { '/' });
-                asset.Description = descriptionAndmanufacturerParts[0].Trim();
-                if (descriptionAndmanufacturerParts.Length > 1)
+                string[] descriptionAndManufacturerParts = descriptionAndManufacturer.Split(new Char[] { '/' });
+                asset.Description = descriptionAndManufacturerParts[0].Trim();
+                if (descriptionAndManufacturerParts.Length > 1)
                 {
-                    asset.ManufacturerName = descriptionAndmanufacturerParts[1].Trim();
+                    asset.ManufacturerName = descriptionAndManufacturerParts[1].Trim();
                 }
             }
             else
             {
-                asset.Description = descriptionAndmanufacturer;
+                asset.Description = descriptionAndManufacturer;
             }
             asset.FuseRating = csvRow[22];
             asset.LoadVARating = csvRow[23];
@@ -360,7 +360,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 resultText = csvRow[41 + i];
                 if (!string.IsNullOrEmpty(resultText))
                 {
-                    textResult = GetResultForIndividualtTestResult(csvRow[51 + i]);
+                    textResult = GetResultForIndividualTestResult(csvRow[51 + i]);
                     break;
                 }
             }
@@ -410,7 +410,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 resultText = csvRow[62 + i];
                 if (!string.IsNullOrEmpty(resultText))
                 {
-                    textResult = GetResultForIndividualtTestResult(csvRow[72 + i]);
+                    textResult = GetResultForIndividualTestResult(csvRow[72 + i]);
                     break;
                 }
             }
@@ -436,7 +436,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.Name = "InsulationTest";
                 result.TestLimit = csvRow[83];
                 result.Measurement = csvRow[84];
-                result.Result = GetResultForIndividualtTestResult(csvRow[85]);
+                result.Result = GetResultForIndividualTestResult(csvRow[85]);
                 String insulationSpecialType = csvRow[82];
                 if (insulationSpecialType != null)
                 {
@@ -465,7 +465,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.Name = "LeakageTest1";
                 result.TestLimit = csvRow[87];
                 result.Measurement = csvRow[88];
-                result.Result = GetResultForIndividualtTestResult(csvRow[89]);
+                result.Result = GetResultForIndividualTestResult(csvRow[89]);
                 String leakageType = csvRow[86];
                 if (leakageType != null)
                 {
@@ -493,7 +493,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.Name = "LeakageTest2";
                 result.TestLimit = csvRow[91];
                 result.Measurement = csvRow[92];
-                result.Result = GetResultForIndividualtTestResult(csvRow[93]);
+                result.Result = GetResultForIndividualTestResult(csvRow[93]);
                 String leakageType = csvRow[90];
                 if (leakageType != null)
                 {
@@ -523,7 +523,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.Name = "VATest";
                 result.TestLimit = csvRow[94];
                 result.Measurement = csvRow[95];
-                result.Result = GetResultForIndividualtTestResult(csvRow[96]);
+                result.Result = GetResultForIndividualTestResult(csvRow[96]);
 
                 testResult.IndividualTestResults.Add(result);
             }
@@ -537,7 +537,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.Name = "FlashTest";
                 result.TestLimit = csvRow[98];
                 result.Measurement = csvRow[99];
-                result.Result = GetResultForIndividualtTestResult(csvRow[100]);
+                result.Result = GetResultForIndividualTestResult(csvRow[100]);
                 String flashTestSpecialType = csvRow[97];
                 if (flashTestSpecialType != null)
                 {
@@ -561,7 +561,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "PolarityTest";
                 result.Measurement = csvRow[101];
-                result.Result = GetResultForIndividualtTestResult(csvRow[102]);
+                result.Result = GetResultForIndividualTestResult(csvRow[102]);
 
                 testResult.IndividualTestResults.Add(result);
             }
@@ -578,7 +578,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.Name = "RCDTest";
                 result.TestLimit = csvRow[104];
                 result.Measurement = csvRow[105];
-                result.Result = GetResultForIndividualtTestResult(csvRow[106]);
+                result.Result = GetResultForIndividualTestResult(csvRow[106]);
                 String rcdTestSpecialType = csvRow[103];
                 if (rcdTestSpecialType != null)
                 {
@@ -599,7 +599,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
         /// Anything other than "OK", ignoring case, is counted as failed (2). Callers only pass
         /// non-empty verdict text, but a null value would throw here.
         /// </summary>
-        private int GetResultForIndividualtTestResult(string resultText)
+        private int GetResultForIndividualTestResult(string resultText)
         {
             int result = 0;
             if (resultText.ToUpper().Equals("OK"))
