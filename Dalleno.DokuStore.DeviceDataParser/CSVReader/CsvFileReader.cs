@@ -46,8 +46,8 @@ namespace Dalleno.DokuStore.DeviceDataParser.CSVReader
                 return false;
 
             int pos = 0;
-            // This counts fields, not rows. It is also the next slot to fill in the reused row.
-            int rows = 0;
+            // This counts fields. It is also the next slot to fill in the reused row.
+            int fieldCount = 0;
 
             while (pos < row.LineText.Length)
             {
@@ -101,13 +101,13 @@ namespace Dalleno.DokuStore.DeviceDataParser.CSVReader
                 }
 
                 // Add field to list 
-                if (rows < row.Count)
-                    row[rows] = value;
+                if (fieldCount < row.Count)
+                    row[fieldCount] = value;
                 else
                     row.Add(value);
                 // Existing list entries are overwritten before new ones are added, so one CsvRow
                 // can be reused for every line without allocating a new list.
-                rows++;
+                fieldCount++;
 
                 // Eat up to and including next separator 
                 while (pos < row.LineText.Length && row.LineText[pos] != _fieldSeparator)
@@ -118,8 +118,8 @@ namespace Dalleno.DokuStore.DeviceDataParser.CSVReader
                     pos++;
             }
             // Delete any unused items 
-            while (row.Count > rows)
-                row.RemoveAt(rows);
+            while (row.Count > fieldCount)
+                row.RemoveAt(fieldCount);
 
             // Return true if any columns read 
             return (row.Count > 0);

@@ -349,7 +349,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
         private void ExtractMeasurementTestResults(CsvRow csvRow, TestResult testResult)
         {
             IndividualTestResult result = null;
-            String resultText = null;
+            String measurementText = null;
             int textResult = 0;
 
             // Only the first non-empty of the ten bond readings (columns 41 to 50) is kept, paired
@@ -357,14 +357,14 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             // is added.
             for (int i = 0; i < 10; i++)
             {
-                resultText = csvRow[41 + i];
-                if (!string.IsNullOrEmpty(resultText))
+                measurementText = csvRow[41 + i];
+                if (!string.IsNullOrEmpty(measurementText))
                 {
                     textResult = GetResultForIndividualTestResult(csvRow[51 + i]);
                     break;
                 }
             }
-            if (!string.IsNullOrEmpty(resultText))
+            if (!string.IsNullOrEmpty(measurementText))
             {
                 result = new IndividualTestResult();
                 result.TestType = "M";
@@ -383,38 +383,38 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 {
                     result.SubType = 2;
                 }
-                result.Measurement = resultText;
+                result.Measurement = measurementText;
                 result.Result = textResult;
                 // An exact "10" or "25" in column 39 decides the sub type over the substring match
                 // above; any other value keeps what that match set.
-                String firstTestType = csvRow[39];
-                if (firstTestType != null)
+                String bondTestSpecialType = csvRow[39];
+                if (bondTestSpecialType != null)
                 {
-                    if (firstTestType.Equals("10"))
+                    if (bondTestSpecialType.Equals("10"))
                     {
                         result.SubType = 1;
                     }
-                    else if (firstTestType.Equals("25"))
+                    else if (bondTestSpecialType.Equals("25"))
                     {
                         result.SubType = 2;
                     }
                 }
                 testResult.IndividualTestResults.Add(result);
             }
-            resultText = null;
+            measurementText = null;
             textResult = 0;
             // Same first-non-empty scan for continuity: readings in columns 62 to 71, verdicts in
             // columns 72 to 81.
             for (int i = 0; i < 10; i++)
             {
-                resultText = csvRow[62 + i];
-                if (!string.IsNullOrEmpty(resultText))
+                measurementText = csvRow[62 + i];
+                if (!string.IsNullOrEmpty(measurementText))
                 {
                     textResult = GetResultForIndividualTestResult(csvRow[72 + i]);
                     break;
                 }
             }
-            if (!string.IsNullOrEmpty(resultText))
+            if (!string.IsNullOrEmpty(measurementText))
             {
                 result = new IndividualTestResult();
                 result.TestType = "M";
@@ -422,7 +422,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "ContinuityTest";
                 result.TestLimit = csvRow[61];
-                result.Measurement = resultText;
+                result.Measurement = measurementText;
                 result.Result = textResult;
                 testResult.IndividualTestResults.Add(result);
             }

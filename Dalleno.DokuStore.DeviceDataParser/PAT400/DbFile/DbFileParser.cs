@@ -606,8 +606,8 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.DbFile
             // Multiplying by 10,000,000 turns seconds into 100 ns ticks; the long literal keeps
             // the product from overflowing int. For example, 86400 gives 1970-01-02, with
             // DateTimeKind Unspecified.
-            long l = unixTimestamp * 10000000L;
-            DateTime dtnew = new DateTime(dt.Ticks + l);
+            long ticks = unixTimestamp * 10000000L;
+            DateTime dtnew = new DateTime(dt.Ticks + ticks);
             return dtnew;
         }
 
