@@ -24,9 +24,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT
                 return null;
 
             
-            String sResult = result;
-
-            string[] saAnswer = sResult.Split('\n');
+            string[] saAnswer = result.Split('\n');
 
             // Any header line whose key does not match leaves its value at 0, so the identifier
             // can become something like "0-0-0".
@@ -344,9 +342,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT
 
             if (!string.IsNullOrEmpty(key))
             {
-                KeyValuePair<string, string> retVal = new KeyValuePair<string, string>(key, value);
-
-                return retVal;
+                return new KeyValuePair<string, string>(key, value);
             }
 
             // A null key marks a row with no usable key text.

@@ -182,9 +182,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.MFT.SerialPort
 				return;
 			}
 
-			String sResult = answer;
-
-			string[] saAnswer = sResult.Split('\n');
+			string[] saAnswer = answer.Split('\n');
 
 			foreach (string s in saAnswer)
 			{

@@ -607,8 +607,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.DbFile
             // the product from overflowing int. For example, 86400 gives 1970-01-02, with
             // DateTimeKind Unspecified.
             long ticks = unixTimestamp * 10000000L;
-            DateTime dtnew = new DateTime(dt.Ticks + ticks);
-            return dtnew;
+            return new DateTime(dt.Ticks + ticks);
         }
 
         private void SetRetestFrequency(int frequency, Asset asset)
