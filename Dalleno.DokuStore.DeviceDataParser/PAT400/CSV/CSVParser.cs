@@ -46,8 +46,8 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 {
                     // Model and serial number are taken from the first data row only; later rows
                     // are assumed to come from the same tester.
-                    deviceData.PATModel = csvRow[0];
-                    deviceData.PATSerialNumber = csvRow[1];
+                    deviceData.PATModel = csvRow[CSVColumnIndexes.PATModel];
+                    deviceData.PATSerialNumber = csvRow[CSVColumnIndexes.PATSerialNumber];
                 }
 
                 // The record is added before its fields are filled, so an exception while parsing
@@ -71,11 +71,11 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
 
                 // Columns 107 to 110 hold notes, repair code, tester name and the overall verdict,
                 // after the measurement block.
-                testResult.UserNotes = csvRow[107];
-                testResult.RepairCode = StringConverter.GetInt32(csvRow[108]);
-                testResult.TestPersonName = csvRow[109];
+                testResult.UserNotes = csvRow[CSVColumnIndexes.UserNotes];
+                testResult.RepairCode = StringConverter.GetInt32(csvRow[CSVColumnIndexes.RepairCode]);
+                testResult.TestPersonName = csvRow[CSVColumnIndexes.TestedBy];
 
-                string resultTotal = csvRow[110];
+                string resultTotal = csvRow[CSVColumnIndexes.TestOverallStatus];
                 // The overall verdict is matched exactly and case-sensitively against the German
                 // export text; any other value leaves ResultTotal at its default.
                 if (resultTotal.Equals("OK"))
@@ -110,9 +110,9 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
         /// </summary>
         private DateTime GetTestDateTime(CsvRow csvRow)
         {
-            string dateString = csvRow[28];
+            string dateString = csvRow[CSVColumnIndexes.TestDate];
             DateTime testDateTime = Convert.ToDateTime(dateString);
-            string timeString = csvRow[29];
+            string timeString = csvRow[CSVColumnIndexes.TestTime];
             if (!string.IsNullOrEmpty(timeString))
             {
                 string[] timeParts = timeString.Split(new char[] { ':' });
@@ -128,7 +128,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
         /// </summary>
         private Client GetClient(CsvRow csvRow)
         {
-            string clientName = csvRow[2];
+            string clientName = csvRow[CSVColumnIndexes.ClientName];
             if (string.IsNullOrEmpty(clientName))
             {
                 return null;
@@ -139,11 +139,11 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             {
                 client = new Client();
                 client.Name = clientName;
-                client.Address1 = csvRow[3];
-                client.Address2 = csvRow[4];
-                client.Address3 = csvRow[5];
-                client.Address4 = csvRow[6];
-                client.Postcode = csvRow[7];
+                client.Address1 = csvRow[CSVColumnIndexes.ClientAddress1];
+                client.Address2 = csvRow[CSVColumnIndexes.ClientAddress2];
+                client.Address3 = csvRow[CSVColumnIndexes.ClientAddress3];
+                client.Address4 = csvRow[CSVColumnIndexes.ClientAddress4];
+                client.Postcode = csvRow[CSVColumnIndexes.ClientPostcode];
                 _clientDictionary.Add(clientName, client);
             }
 
@@ -156,7 +156,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
         /// </summary>
         private Location GetLocation(CsvRow csvRow)
         {
-            string locationName = csvRow[8];
+            string locationName = csvRow[CSVColumnIndexes.LocationName];
             if (string.IsNullOrEmpty(locationName))
             {
                 return null;
@@ -168,11 +168,11 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             {
                 location = new Location();
                 location.Name = locationName;
-                location.Address1 = csvRow[9];
-                location.Address2 = csvRow[10];
-                location.Address3 = csvRow[11];
-                location.Address4 = csvRow[12];
-                location.Postcode = csvRow[13];
+                location.Address1 = csvRow[CSVColumnIndexes.LocationAddress1];
+                location.Address2 = csvRow[CSVColumnIndexes.LocationAddress2];
+                location.Address3 = csvRow[CSVColumnIndexes.LocationAddress3];
+                location.Address4 = csvRow[CSVColumnIndexes.LocationAddress4];
+                location.Postcode = csvRow[CSVColumnIndexes.LocationPostcode];
                 _locationDictionary.Add(locationName, location);
             }
 
@@ -185,7 +185,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
         /// </summary>
         private TestGroup GetTestGroup(CsvRow csvRow)
         {
-            string testGroupCode = csvRow[14];
+            string testGroupCode = csvRow[CSVColumnIndexes.GroupCode];
             if (string.IsNullOrEmpty(testGroupCode))
             {
                 return null;
@@ -197,10 +197,10 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             {
                 testGroup = new TestGroup();
                 testGroup.Code = testGroupCode;
-                testGroup.VoltageOutput = csvRow[15];
-                testGroup.Class = csvRow[16];
-                testGroup.Description = csvRow[17];
-                testGroup.GroupExtensionLeadFlag = csvRow[18];
+                testGroup.VoltageOutput = csvRow[CSVColumnIndexes.GroupVoltage];
+                testGroup.Class = csvRow[CSVColumnIndexes.GroupClass];
+                testGroup.Description = csvRow[CSVColumnIndexes.GroupDescription];
+                testGroup.GroupExtensionLeadFlag = csvRow[CSVColumnIndexes.GroupExtensionLeadFlag];
                 _testGroupDictionary.Add(testGroupCode, testGroup);
             }
 
@@ -213,7 +213,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
         /// </summary>
         private Asset GetAsset(CsvRow csvRow)
         {
-            string assetID = csvRow[19];
+            string assetID = csvRow[CSVColumnIndexes.AssetID];
             if (string.IsNullOrEmpty(assetID))
             {
                 return null;
@@ -221,8 +221,8 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
 
             Asset asset = new Asset();
             asset.Id = assetID;
-            asset.SerialNumber = csvRow[20];
-            string descriptionAndManufacturer = csvRow[21];
+            asset.SerialNumber = csvRow[CSVColumnIndexes.AssetSerialNumber];
+            string descriptionAndManufacturer = csvRow[CSVColumnIndexes.AssetDescription];
             // Column 21 holds "description / manufacturer". Only the text before the first slash
             // and the text after it are kept, so "Drill / Acme / X" gives the manufacturer "Acme".
             if (!string.IsNullOrEmpty(descriptionAndManufacturer) && descriptionAndManufacturer.Contains('/'))
@@ -238,12 +238,12 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             {
                 asset.Description = descriptionAndManufacturer;
             }
-            asset.FuseRating = csvRow[22];
-            asset.LoadVARating = csvRow[23];
-            asset.Room = csvRow[24];
-            asset.VisualRetestFrequency = StringConverter.GetInt32(csvRow[25]);
-            asset.VisualRetestFrequencyUnit = csvRow[26];
-            asset.RetestFrequency = StringConverter.GetInt32(csvRow[27]);
+            asset.FuseRating = csvRow[CSVColumnIndexes.AssetFuseRating];
+            asset.LoadVARating = csvRow[CSVColumnIndexes.AssetVARating];
+            asset.Room = csvRow[CSVColumnIndexes.AssetRoomID];
+            asset.VisualRetestFrequency = StringConverter.GetInt32(csvRow[CSVColumnIndexes.AssetVisualRetestFrequency]);
+            asset.VisualRetestFrequencyUnit = csvRow[CSVColumnIndexes.AssetVisualRetestFrequencyUnit];
+            asset.RetestFrequency = StringConverter.GetInt32(csvRow[CSVColumnIndexes.AssetRetestFrequency]);
 
             return asset;
         }
@@ -261,7 +261,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             result.TestId = 1;
             result.Index = testResult.IndividualTestResults.Count + 1;
             result.Name = "VisualCase";
-            result.Result = StringConverter.GetInt32(csvRow[30]);
+            result.Result = StringConverter.GetInt32(csvRow[CSVColumnIndexes.VisualCase]);
             testResult.IndividualTestResults.Add(result);
 
             result = new IndividualTestResult();
@@ -269,7 +269,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             result.TestId = 1;
             result.Index = testResult.IndividualTestResults.Count + 1;
             result.Name = "VisualPlug";
-            result.Result = StringConverter.GetInt32(csvRow[31]);
+            result.Result = StringConverter.GetInt32(csvRow[CSVColumnIndexes.VisualPlug]);
             testResult.IndividualTestResults.Add(result);
 
             result = new IndividualTestResult();
@@ -277,7 +277,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             result.TestId = 1;
             result.Index = testResult.IndividualTestResults.Count + 1;
             result.Name = "VisualLead";
-            result.Result = StringConverter.GetInt32(csvRow[32]);
+            result.Result = StringConverter.GetInt32(csvRow[CSVColumnIndexes.VisualLead]);
             testResult.IndividualTestResults.Add(result);
 
             result = new IndividualTestResult();
@@ -285,7 +285,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             result.TestId = 1;
             result.Index = testResult.IndividualTestResults.Count + 1;
             result.Name = "VisualSwitch";
-            result.Result = StringConverter.GetInt32(csvRow[33]);
+            result.Result = StringConverter.GetInt32(csvRow[CSVColumnIndexes.VisualSwitch]);
             testResult.IndividualTestResults.Add(result);
 
             result = new IndividualTestResult();
@@ -293,7 +293,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             result.TestId = 1;
             result.Index = testResult.IndividualTestResults.Count + 1;
             result.Name = "VisualSocket";
-            result.Result = StringConverter.GetInt32(csvRow[34]);
+            result.Result = StringConverter.GetInt32(csvRow[CSVColumnIndexes.VisualSocket]);
             testResult.IndividualTestResults.Add(result);
 
             result = new IndividualTestResult();
@@ -301,7 +301,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             result.TestId = 1;
             result.Index = testResult.IndividualTestResults.Count + 1;
             result.Name = "VisualEnvironment";
-            result.Result = StringConverter.GetInt32(csvRow[35]);
+            result.Result = StringConverter.GetInt32(csvRow[CSVColumnIndexes.VisualEnvironment]);
             testResult.IndividualTestResults.Add(result);
 
             result = new IndividualTestResult();
@@ -309,7 +309,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             result.TestId = 1;
             result.Index = testResult.IndividualTestResults.Count + 1;
             result.Name = "VisualSuitability";
-            result.Result = StringConverter.GetInt32(csvRow[36]);
+            result.Result = StringConverter.GetInt32(csvRow[CSVColumnIndexes.VisualSuitability]);
             testResult.IndividualTestResults.Add(result);
 
             result = new IndividualTestResult();
@@ -317,10 +317,10 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             result.TestId = 1;
             result.Index = testResult.IndividualTestResults.Count + 1;
             result.Name = "VisualOther";
-            result.Result = StringConverter.GetInt32(csvRow[37]);
+            result.Result = StringConverter.GetInt32(csvRow[CSVColumnIndexes.VisualOther]);
             testResult.IndividualTestResults.Add(result);
 
-            String resultText = csvRow[38];
+            String resultText = csvRow[CSVColumnIndexes.VisualCheckResult];
             result = new IndividualTestResult();
             result.TestType = "V";
             result.TestId = 1;
@@ -357,10 +357,10 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             // is added.
             for (int i = 0; i < 10; i++)
             {
-                measurementText = csvRow[41 + i];
+                measurementText = csvRow[CSVColumnIndexes.BondMeasurement1 + i];
                 if (!string.IsNullOrEmpty(measurementText))
                 {
-                    textResult = GetResultForIndividualTestResult(csvRow[51 + i]);
+                    textResult = GetResultForIndividualTestResult(csvRow[CSVColumnIndexes.BondResult1 + i]);
                     break;
                 }
             }
@@ -371,15 +371,15 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.TestId = 2;
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "BondTest";
-                result.TestLimit = csvRow[40];
+                result.TestLimit = csvRow[CSVColumnIndexes.BondPassband];
                 // SubType is set here by substring match on column 39, then the exact-match block
                 // below may set it again; the later assignment wins, so "25" ends as 2 even though
                 // it contains neither "10" nor "20".
-                if (csvRow[39].Contains("10"))
+                if (csvRow[CSVColumnIndexes.BondTestCurrent].Contains("10"))
                 {
                     result.SubType = 1;
                 }
-                else if (csvRow[39].Contains("20"))
+                else if (csvRow[CSVColumnIndexes.BondTestCurrent].Contains("20"))
                 {
                     result.SubType = 2;
                 }
@@ -387,7 +387,7 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.Result = textResult;
                 // An exact "10" or "25" in column 39 decides the sub type over the substring match
                 // above; any other value keeps what that match set.
-                String bondTestSpecialType = csvRow[39];
+                String bondTestSpecialType = csvRow[CSVColumnIndexes.BondTestCurrent];
                 if (bondTestSpecialType != null)
                 {
                     if (bondTestSpecialType.Equals("10"))
@@ -407,10 +407,10 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
             // columns 72 to 81.
             for (int i = 0; i < 10; i++)
             {
-                measurementText = csvRow[62 + i];
+                measurementText = csvRow[CSVColumnIndexes.ContinuityMeasurement1 + i];
                 if (!string.IsNullOrEmpty(measurementText))
                 {
-                    textResult = GetResultForIndividualTestResult(csvRow[72 + i]);
+                    textResult = GetResultForIndividualTestResult(csvRow[CSVColumnIndexes.ContinuityResult1 + i]);
                     break;
                 }
             }
@@ -421,23 +421,23 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 result.TestId = 3;
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "ContinuityTest";
-                result.TestLimit = csvRow[61];
+                result.TestLimit = csvRow[CSVColumnIndexes.ContinuityPassband];
                 result.Measurement = measurementText;
                 result.Result = textResult;
                 testResult.IndividualTestResults.Add(result);
             }
 
-            if (!string.IsNullOrEmpty(csvRow[85]))
+            if (!string.IsNullOrEmpty(csvRow[CSVColumnIndexes.InsulationResult]))
             {
                 result = new IndividualTestResult();
                 result.TestType = "M";
                 result.TestId = 4;
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "InsulationTest";
-                result.TestLimit = csvRow[83];
-                result.Measurement = csvRow[84];
-                result.Result = GetResultForIndividualTestResult(csvRow[85]);
-                String insulationSpecialType = csvRow[82];
+                result.TestLimit = csvRow[CSVColumnIndexes.InsulationPassband];
+                result.Measurement = csvRow[CSVColumnIndexes.InsulationMeasurement];
+                result.Result = GetResultForIndividualTestResult(csvRow[CSVColumnIndexes.InsulationResult]);
+                String insulationSpecialType = csvRow[CSVColumnIndexes.InsulationTestVoltage];
                 if (insulationSpecialType != null)
                 {
                     if (insulationSpecialType.Equals("250"))
@@ -452,21 +452,21 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 testResult.IndividualTestResults.Add(result);
             }
 
-            if (!string.IsNullOrEmpty(csvRow[89]))
+            if (!string.IsNullOrEmpty(csvRow[CSVColumnIndexes.LeakageResult1]))
             {
                 result = new IndividualTestResult();
                 result.TestType = "M";
                 // GetLeakageSubType sets the sub type first; the exact-case checks below override
                 // it when they match. "BER" in the helper also matches texts that the "Berühr"
                 // check does not.
-                result.SubType = GetLeakageSubType(csvRow[86]);
+                result.SubType = GetLeakageSubType(csvRow[CSVColumnIndexes.LeakageTestType1]);
                 result.TestId = 5;
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "LeakageTest1";
-                result.TestLimit = csvRow[87];
-                result.Measurement = csvRow[88];
-                result.Result = GetResultForIndividualTestResult(csvRow[89]);
-                String leakageType = csvRow[86];
+                result.TestLimit = csvRow[CSVColumnIndexes.LeakagePassband1];
+                result.Measurement = csvRow[CSVColumnIndexes.LeakageMeasurement1];
+                result.Result = GetResultForIndividualTestResult(csvRow[CSVColumnIndexes.LeakageResult1]);
+                String leakageType = csvRow[CSVColumnIndexes.LeakageTestType1];
                 if (leakageType != null)
                 {
                     if (leakageType.Contains("Diff"))
@@ -482,19 +482,19 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 testResult.IndividualTestResults.Add(result);
             }
 
-            if (!string.IsNullOrEmpty(csvRow[93]))
+            if (!string.IsNullOrEmpty(csvRow[CSVColumnIndexes.LeakageResult2]))
             {
                 result = new IndividualTestResult();
                 result.TestType = "M";
                 // Both leakage measurements share TestId 5 and are told apart by Name and Index.
                 result.TestId = 5;
-                result.SubType = GetLeakageSubType(csvRow[90]);
+                result.SubType = GetLeakageSubType(csvRow[CSVColumnIndexes.LeakageTestType2]);
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "LeakageTest2";
-                result.TestLimit = csvRow[91];
-                result.Measurement = csvRow[92];
-                result.Result = GetResultForIndividualTestResult(csvRow[93]);
-                String leakageType = csvRow[90];
+                result.TestLimit = csvRow[CSVColumnIndexes.LeakagePassband2];
+                result.Measurement = csvRow[CSVColumnIndexes.LeakageMeasurement2];
+                result.Result = GetResultForIndividualTestResult(csvRow[CSVColumnIndexes.LeakageResult2]);
+                String leakageType = csvRow[CSVColumnIndexes.LeakageTestType2];
                 if (leakageType != null)
                 {
                     if (leakageType.Contains("Diff"))
@@ -514,31 +514,31 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 testResult.IndividualTestResults.Add(result);
             }
 
-            if (!string.IsNullOrEmpty(csvRow[96]))
+            if (!string.IsNullOrEmpty(csvRow[CSVColumnIndexes.VAResult]))
             {
                 result = new IndividualTestResult();
                 result.TestType = "M";
                 result.TestId = 6;
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "VATest";
-                result.TestLimit = csvRow[94];
-                result.Measurement = csvRow[95];
-                result.Result = GetResultForIndividualTestResult(csvRow[96]);
+                result.TestLimit = csvRow[CSVColumnIndexes.VAPassband];
+                result.Measurement = csvRow[CSVColumnIndexes.VAMeasurement];
+                result.Result = GetResultForIndividualTestResult(csvRow[CSVColumnIndexes.VAResult]);
 
                 testResult.IndividualTestResults.Add(result);
             }
 
-            if (!string.IsNullOrEmpty(csvRow[100]))
+            if (!string.IsNullOrEmpty(csvRow[CSVColumnIndexes.FlashResult]))
             {
                 result = new IndividualTestResult();
                 result.TestType = "M";
                 result.TestId = 7;
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "FlashTest";
-                result.TestLimit = csvRow[98];
-                result.Measurement = csvRow[99];
-                result.Result = GetResultForIndividualTestResult(csvRow[100]);
-                String flashTestSpecialType = csvRow[97];
+                result.TestLimit = csvRow[CSVColumnIndexes.FlashPassband];
+                result.Measurement = csvRow[CSVColumnIndexes.FlashMeasurement];
+                result.Result = GetResultForIndividualTestResult(csvRow[CSVColumnIndexes.FlashResult]);
+                String flashTestSpecialType = csvRow[CSVColumnIndexes.FlashTestVoltage];
                 if (flashTestSpecialType != null)
                 {
                     if (flashTestSpecialType.Equals("1500"))
@@ -553,33 +553,33 @@ namespace Dalleno.DokuStore.DeviceDataParser.PAT400.CSV
                 testResult.IndividualTestResults.Add(result);
             }
 
-            if (!string.IsNullOrEmpty(csvRow[102]))
+            if (!string.IsNullOrEmpty(csvRow[CSVColumnIndexes.PolarityResult]))
             {
                 result = new IndividualTestResult();
                 result.TestType = "M";
                 result.TestId = 8;
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "PolarityTest";
-                result.Measurement = csvRow[101];
-                result.Result = GetResultForIndividualTestResult(csvRow[102]);
+                result.Measurement = csvRow[CSVColumnIndexes.PolarityTest];
+                result.Result = GetResultForIndividualTestResult(csvRow[CSVColumnIndexes.PolarityResult]);
 
                 testResult.IndividualTestResults.Add(result);
             }
 
-            if (!string.IsNullOrEmpty(csvRow[106]))
+            if (!string.IsNullOrEmpty(csvRow[CSVColumnIndexes.RCDResult]))
             {
                 result = new IndividualTestResult();
                 result.TestType = "M";
                 result.TestId = 9;
                 // GetRCDSubType gives the first value. The block below then applies a
                 // case-sensitive "Voll" check that can differ from the helper's upper-case check.
-                result.SubType = GetRCDSubType(csvRow[103]);
+                result.SubType = GetRCDSubType(csvRow[CSVColumnIndexes.RCDTestType]);
                 result.Index = testResult.IndividualTestResults.Count + 1;
                 result.Name = "RCDTest";
-                result.TestLimit = csvRow[104];
-                result.Measurement = csvRow[105];
-                result.Result = GetResultForIndividualTestResult(csvRow[106]);
-                String rcdTestSpecialType = csvRow[103];
+                result.TestLimit = csvRow[CSVColumnIndexes.RCDPassband];
+                result.Measurement = csvRow[CSVColumnIndexes.RCDMeasurement];
+                result.Result = GetResultForIndividualTestResult(csvRow[CSVColumnIndexes.RCDResult]);
+                String rcdTestSpecialType = csvRow[CSVColumnIndexes.RCDTestType];
                 if (rcdTestSpecialType != null)
                 {
                     if (rcdTestSpecialType.Contains("30"))
