@@ -50,7 +50,7 @@ namespace Dalleno.DokuStore.GUI.ObjectMapper
             // one call converts the complete company.
             foreach (ProjectViewModel projectVM in viewModel.Projects)
             {
-                Project project = PojectMapper.ToDbModel(projectVM);
+                Project project = ProjectMapper.ToDbModel(projectVM);
                 dbModel.Projects.Add(project);
             }
 
@@ -96,7 +96,7 @@ namespace Dalleno.DokuStore.GUI.ObjectMapper
             // Projects are converted with all their jobs, boards and circuits.
             foreach (Project project in dbCompany.Projects)
             {
-                ProjectViewModel projectVM = PojectMapper.ToViewModel(project);
+                ProjectViewModel projectVM = ProjectMapper.ToViewModel(project);
                 viewModel.Projects.Add(projectVM);
             }
 

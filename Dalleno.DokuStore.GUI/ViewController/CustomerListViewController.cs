@@ -155,7 +155,7 @@ namespace Dalleno.DokuStore.GUI.ViewController
             var projects = ProjectDAL.GetByCustomer(company.Id);
             foreach (var project in projects)
             {
-                var viewModel = PojectMapper.ToViewModel(project);
+                var viewModel = ProjectMapper.ToViewModel(project);
                 company.Projects.Add(viewModel);
             }
         }

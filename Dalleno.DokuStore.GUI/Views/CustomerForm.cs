@@ -811,7 +811,7 @@ namespace Dalleno.DokuStore.GUI.Views
             if (currentItem == null)
                 return;
 
-            Dalleno.DokuStore.Model.Project project = PojectMapper.ToDbModel(currentItem);
+            Dalleno.DokuStore.Model.Project project = ProjectMapper.ToDbModel(currentItem);
             Dalleno.DokuStore.Model.Company customer = CompanyMapper.ToDbModel(this._controller.ViewModel.Customer);
             // The jobs are loaded through MFTJobDAL.GetByProject and not from the tree, so the
             // report shows what the DAL returns for project.Id.

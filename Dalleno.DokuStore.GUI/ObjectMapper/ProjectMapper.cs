@@ -6,7 +6,7 @@ namespace Dalleno.DokuStore.GUI.ObjectMapper
 	/// <summary>
 	/// Mapping between Project-objects (database-model and view-model).
 	/// </summary>
-	internal class PojectMapper
+	internal class ProjectMapper
 	{
 		/// <summary>
 		/// Converts a Project-view-model to a database model object (with all depending items).
