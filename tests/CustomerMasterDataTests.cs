@@ -120,7 +120,7 @@ namespace Dalleno.DokuStore.Tests
 
                 grid.Rows[0].Selected = true;
                 CustomerForm edited = Open(list, "EditCustomer");
-                Assert.Equal("4711", FormAccess.Field<Control>(edited, "txtCustommerNo").Text);
+                Assert.Equal("4711", FormAccess.Field<Control>(edited, "txtCustomerNo").Text);
                 Assert.Equal("Frau Schulz", FormAccess.Field<RadGridView>(edited, "grdContactPersons").Rows[0].Cells["colContactPersonName"].Value);
                 Assert.Equal("Neubau", FormAccess.Field<RadGridView>(edited, "grdProjects").Rows[0].Cells["colProjectName"].Value);
                 Assert.Equal("2-J2", FormAccess.Field<RadTreeView>(edited, "tvwMFTInstallations").Nodes[0].Text);
@@ -160,7 +160,7 @@ namespace Dalleno.DokuStore.Tests
                 CustomerListViewController list = OpenList(null);
                 CustomerForm form = Open(list, "AddNewCustomer");
                 Type(form, "txtName", "Elektro Müller");
-                Type(form, "txtCustommerNo", "K-1");
+                Type(form, "txtCustomerNo", "K-1");
                 Type(form, "txtCity", "München");
                 Type(form, "txtEMail", "info@mueller.de");
                 Click(form, "btnAddNewContactPerson_Click");

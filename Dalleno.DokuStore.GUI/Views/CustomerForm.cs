@@ -145,8 +145,8 @@ namespace Dalleno.DokuStore.GUI.Views
         {
             // Clear must run before Add, because WinForms throws when two bindings target the same
             // "Text" property. Without it this method could not be called again.
-            this.txtCustommerNo.DataBindings.Clear();
-            this.txtCustommerNo.DataBindings.Add("Text", _controller.ViewModel.Customer, "CustomerNo");
+            this.txtCustomerNo.DataBindings.Clear();
+            this.txtCustomerNo.DataBindings.Add("Text", _controller.ViewModel.Customer, "CustomerNo");
 
             this.txtName.DataBindings.Clear();
             this.txtName.DataBindings.Add("Text", _controller.ViewModel.Customer, "Name");
@@ -912,7 +912,7 @@ namespace Dalleno.DokuStore.GUI.Views
             this.lblPhone = new Telerik.WinControls.UI.RadLabel();
             this.txtPhone = new Telerik.WinControls.UI.RadTextBoxControl();
             this.lblCustomerNo = new Telerik.WinControls.UI.RadLabel();
-            this.txtCustommerNo = new Telerik.WinControls.UI.RadTextBoxControl();
+            this.txtCustomerNo = new Telerik.WinControls.UI.RadTextBoxControl();
             this.lblCity = new Telerik.WinControls.UI.RadLabel();
             this.txtCity = new Telerik.WinControls.UI.RadTextBoxControl();
             this.lblZIPCode = new Telerik.WinControls.UI.RadLabel();
@@ -967,7 +967,7 @@ namespace Dalleno.DokuStore.GUI.Views
             ((System.ComponentModel.ISupportInitialize)(this.lblPhone)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtPhone)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblCustomerNo)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtCustommerNo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtCustomerNo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblCity)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtCity)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblZIPCode)).BeginInit();
@@ -1049,7 +1049,7 @@ namespace Dalleno.DokuStore.GUI.Views
             this.tpCustomer.Controls.Add(this.lblPhone);
             this.tpCustomer.Controls.Add(this.txtPhone);
             this.tpCustomer.Controls.Add(this.lblCustomerNo);
-            this.tpCustomer.Controls.Add(this.txtCustommerNo);
+            this.tpCustomer.Controls.Add(this.txtCustomerNo);
             this.tpCustomer.Controls.Add(this.lblCity);
             this.tpCustomer.Controls.Add(this.txtCity);
             this.tpCustomer.Controls.Add(this.lblZIPCode);
@@ -1140,13 +1140,13 @@ namespace Dalleno.DokuStore.GUI.Views
             this.lblCustomerNo.TabIndex = 0;
             this.lblCustomerNo.Text = "Kunden-Nr.";
             // 
-            // txtCustommerNo
+            // txtCustomerNo
             // 
-            this.txtCustommerNo.Location = new System.Drawing.Point(99, 18);
-            this.txtCustommerNo.MaxLength = 40;
-            this.txtCustommerNo.Name = "txtCustommerNo";
-            this.txtCustommerNo.Size = new System.Drawing.Size(275, 20);
-            this.txtCustommerNo.TabIndex = 1;
+            this.txtCustomerNo.Location = new System.Drawing.Point(99, 18);
+            this.txtCustomerNo.MaxLength = 40;
+            this.txtCustomerNo.Name = "txtCustomerNo";
+            this.txtCustomerNo.Size = new System.Drawing.Size(275, 20);
+            this.txtCustomerNo.TabIndex = 1;
             // 
             // lblCity
             // 
@@ -1557,7 +1557,7 @@ namespace Dalleno.DokuStore.GUI.Views
             ((System.ComponentModel.ISupportInitialize)(this.lblPhone)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtPhone)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblCustomerNo)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtCustommerNo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtCustomerNo)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblCity)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtCity)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblZIPCode)).EndInit();
@@ -1622,7 +1622,7 @@ namespace Dalleno.DokuStore.GUI.Views
         private Telerik.WinControls.UI.RadLabel lblPhone;
         private Telerik.WinControls.UI.RadTextBoxControl txtPhone;
         private Telerik.WinControls.UI.RadLabel lblCustomerNo;
-        private Telerik.WinControls.UI.RadTextBoxControl txtCustommerNo;
+        private Telerik.WinControls.UI.RadTextBoxControl txtCustomerNo;
         private Telerik.WinControls.UI.RadLabel lblCity;
         private Telerik.WinControls.UI.RadTextBoxControl txtCity;
         private Telerik.WinControls.UI.RadLabel lblZIPCode;
