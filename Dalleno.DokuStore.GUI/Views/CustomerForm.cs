@@ -290,9 +290,9 @@ namespace Dalleno.DokuStore.GUI.Views
 
             //Get Wire-Items
             this.cboMFTMappingWire.DropDownStyle = RadDropDownStyle.DropDown;
-            // The handler passes the same 1031 when it creates a new item, so this value and that
-            // one should change together.
-            this.cboMFTMappingWire.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.Wire, 1031);
+            // The handler passes the same LanguageID.German when it creates a new item, so this
+            // value and that one should change together.
+            this.cboMFTMappingWire.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.Wire, LanguageID.German);
             // Because ValueMember is "ID", SelectedValue is the catalog item's id. Bind and Take
             // compare it with WireItemId, FuseItemId and RCDTypeItemId.
             this.cboMFTMappingWire.ValueMember = "ID";
@@ -304,7 +304,7 @@ namespace Dalleno.DokuStore.GUI.Views
 
             //Get Fuse-Items
             this.cboMFTMappingFuse.DropDownStyle = RadDropDownStyle.DropDown;
-            this.cboMFTMappingFuse.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.Fuse, 1031);
+            this.cboMFTMappingFuse.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.Fuse, LanguageID.German);
             this.cboMFTMappingFuse.ValueMember = "ID";
             this.cboMFTMappingFuse.DisplayMember = "Name";
             this.cboMFTMappingFuse.Tag = Dalleno.DokuStore.Model.ESystemCatalogID.Fuse;
@@ -312,7 +312,7 @@ namespace Dalleno.DokuStore.GUI.Views
 
             //Get RCD-Items
             this.cboMFTMappingRCDType.DropDownStyle = RadDropDownStyle.DropDown;
-            this.cboMFTMappingRCDType.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.RCDType, 1031);
+            this.cboMFTMappingRCDType.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.RCDType, LanguageID.German);
             this.cboMFTMappingRCDType.ValueMember = "ID";
             this.cboMFTMappingRCDType.DisplayMember = "Name";
             this.cboMFTMappingRCDType.Tag = Dalleno.DokuStore.Model.ESystemCatalogID.RCDType;
@@ -726,7 +726,7 @@ namespace Dalleno.DokuStore.GUI.Views
             {
                 string itemText = sourceControl.Text;
                 ESystemCatalogID catalogId = (ESystemCatalogID)sourceControl.Tag;
-                SystemCatalogItem newItem = new Dalleno.DokuStore.Model.SystemCatalogItem(catalogId, 1031);
+                SystemCatalogItem newItem = new Dalleno.DokuStore.Model.SystemCatalogItem(catalogId, LanguageID.German);
                 newItem.Name = itemText;
                 // The new item is written to the catalog at once, whether or not the customer is
                 // later saved.
