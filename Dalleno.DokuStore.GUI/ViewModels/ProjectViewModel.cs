@@ -76,8 +76,7 @@ namespace Dalleno.DokuStore.GUI.ViewModels
         /// </summary>
         public static ProjectViewModel Create()
         {
-            var ret = new ProjectViewModel();
-            return ret;
+            return new ProjectViewModel();
         }
 
         /// <summary>

@@ -362,8 +362,7 @@ namespace Dalleno.DokuStore.GUI.Views
         {
             // Node text is "Index-Key". For example, Index 3 and Key "F1" give "3-F1". Save
             // relabels nodes the same way.
-            string text = $"{installationObjectViewModel.Index}-{installationObjectViewModel.Key}";
-            return text;
+            return $"{installationObjectViewModel.Index}-{installationObjectViewModel.Key}";
         }
 
  
@@ -382,9 +381,7 @@ namespace Dalleno.DokuStore.GUI.Views
             if (this.grdContactPersons.SelectedRows.Count == 0)
                 return null;
 
-            PersonViewModel result = this.grdContactPersons.SelectedRows[0].DataBoundItem as PersonViewModel;
-
-            return result;
+            return this.grdContactPersons.SelectedRows[0].DataBoundItem as PersonViewModel;
         }
 
         /// <summary>
@@ -395,9 +392,7 @@ namespace Dalleno.DokuStore.GUI.Views
             if (this.grdProjects.SelectedRows.Count == 0)
                 return null;
 
-            ProjectViewModel result = this.grdProjects.SelectedRows[0].DataBoundItem as ProjectViewModel;
-
-            return result;
+            return this.grdProjects.SelectedRows[0].DataBoundItem as ProjectViewModel;
         }
 
         #endregion

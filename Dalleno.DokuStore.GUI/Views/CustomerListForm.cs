@@ -156,9 +156,7 @@ namespace Dalleno.DokuStore.GUI.Views
 
             GridViewRowInfo rowInfo = this.grdCustomers.SelectedRows[0];
 
-            CompanyViewModel customer = rowInfo.DataBoundItem as CompanyViewModel;
-
-            return customer;
+            return rowInfo.DataBoundItem as CompanyViewModel;
         }
         #endregion
 

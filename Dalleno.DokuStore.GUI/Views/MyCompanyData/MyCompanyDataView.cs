@@ -150,8 +150,7 @@ namespace Dalleno.DokuStore.GUI.Views.MyCompanyData
 
             // MultiSelect is off, so the first selected row is the only candidate. The as cast
             // also yields null when the bound item is not a PersonViewModel.
-            ViewModels.PersonViewModel selected = grdTestPersons.SelectedRows[0].DataBoundItem as ViewModels.PersonViewModel;
-            return selected;
+            return grdTestPersons.SelectedRows[0].DataBoundItem as ViewModels.PersonViewModel;
         }
 
         #endregion
