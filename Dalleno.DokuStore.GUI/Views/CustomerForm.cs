@@ -145,8 +145,8 @@ namespace Dalleno.DokuStore.GUI.Views
         {
             // Clear must run before Add, because WinForms throws when two bindings target the same
             // "Text" property. Without it this method could not be called again.
-            this.txtCustommerNo.DataBindings.Clear();
-            this.txtCustommerNo.DataBindings.Add("Text", _controller.ViewModel.Customer, "CustomerNo");
+            this.txtCustomerNo.DataBindings.Clear();
+            this.txtCustomerNo.DataBindings.Add("Text", _controller.ViewModel.Customer, "CustomerNo");
 
             this.txtName.DataBindings.Clear();
             this.txtName.DataBindings.Add("Text", _controller.ViewModel.Customer, "Name");
@@ -290,9 +290,9 @@ namespace Dalleno.DokuStore.GUI.Views
 
             //Get Wire-Items
             this.cboMFTMappingWire.DropDownStyle = RadDropDownStyle.DropDown;
-            // The handler passes the same 1031 when it creates a new item, so this value and that
-            // one should change together.
-            this.cboMFTMappingWire.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.Wire, 1031);
+            // The handler passes the same LanguageID.German when it creates a new item, so this
+            // value and that one should change together.
+            this.cboMFTMappingWire.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.Wire, LanguageID.German);
             // Because ValueMember is "ID", SelectedValue is the catalog item's id. Bind and Take
             // compare it with WireItemId, FuseItemId and RCDTypeItemId.
             this.cboMFTMappingWire.ValueMember = "ID";
@@ -304,7 +304,7 @@ namespace Dalleno.DokuStore.GUI.Views
 
             //Get Fuse-Items
             this.cboMFTMappingFuse.DropDownStyle = RadDropDownStyle.DropDown;
-            this.cboMFTMappingFuse.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.Fuse, 1031);
+            this.cboMFTMappingFuse.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.Fuse, LanguageID.German);
             this.cboMFTMappingFuse.ValueMember = "ID";
             this.cboMFTMappingFuse.DisplayMember = "Name";
             this.cboMFTMappingFuse.Tag = Dalleno.DokuStore.Model.ESystemCatalogID.Fuse;
@@ -312,7 +312,7 @@ namespace Dalleno.DokuStore.GUI.Views
 
             //Get RCD-Items
             this.cboMFTMappingRCDType.DropDownStyle = RadDropDownStyle.DropDown;
-            this.cboMFTMappingRCDType.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.RCDType, 1031);
+            this.cboMFTMappingRCDType.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(Dalleno.DokuStore.Model.ESystemCatalogID.RCDType, LanguageID.German);
             this.cboMFTMappingRCDType.ValueMember = "ID";
             this.cboMFTMappingRCDType.DisplayMember = "Name";
             this.cboMFTMappingRCDType.Tag = Dalleno.DokuStore.Model.ESystemCatalogID.RCDType;
@@ -362,8 +362,7 @@ namespace Dalleno.DokuStore.GUI.Views
         {
             // Node text is "Index-Key". For example, Index 3 and Key "F1" give "3-F1". Save
             // relabels nodes the same way.
-            string text = $"{installationObjectViewModel.Index}-{installationObjectViewModel.Key}";
-            return text;
+            return $"{installationObjectViewModel.Index}-{installationObjectViewModel.Key}";
         }
 
  
@@ -382,9 +381,7 @@ namespace Dalleno.DokuStore.GUI.Views
             if (this.grdContactPersons.SelectedRows.Count == 0)
                 return null;
 
-            PersonViewModel result = this.grdContactPersons.SelectedRows[0].DataBoundItem as PersonViewModel;
-
-            return result;
+            return this.grdContactPersons.SelectedRows[0].DataBoundItem as PersonViewModel;
         }
 
         /// <summary>
@@ -395,9 +392,7 @@ namespace Dalleno.DokuStore.GUI.Views
             if (this.grdProjects.SelectedRows.Count == 0)
                 return null;
 
-            ProjectViewModel result = this.grdProjects.SelectedRows[0].DataBoundItem as ProjectViewModel;
-
-            return result;
+            return this.grdProjects.SelectedRows[0].DataBoundItem as ProjectViewModel;
         }
 
         #endregion
@@ -726,7 +721,7 @@ namespace Dalleno.DokuStore.GUI.Views
             {
                 string itemText = sourceControl.Text;
                 ESystemCatalogID catalogId = (ESystemCatalogID)sourceControl.Tag;
-                SystemCatalogItem newItem = new Dalleno.DokuStore.Model.SystemCatalogItem(catalogId, 1031);
+                SystemCatalogItem newItem = new Dalleno.DokuStore.Model.SystemCatalogItem(catalogId, LanguageID.German);
                 newItem.Name = itemText;
                 // The new item is written to the catalog at once, whether or not the customer is
                 // later saved.
@@ -811,7 +806,7 @@ namespace Dalleno.DokuStore.GUI.Views
             if (currentItem == null)
                 return;
 
-            Dalleno.DokuStore.Model.Project project = PojectMapper.ToDbModel(currentItem);
+            Dalleno.DokuStore.Model.Project project = ProjectMapper.ToDbModel(currentItem);
             Dalleno.DokuStore.Model.Company customer = CompanyMapper.ToDbModel(this._controller.ViewModel.Customer);
             // The jobs are loaded through MFTJobDAL.GetByProject and not from the tree, so the
             // report shows what the DAL returns for project.Id.
@@ -912,7 +907,7 @@ namespace Dalleno.DokuStore.GUI.Views
             this.lblPhone = new Telerik.WinControls.UI.RadLabel();
             this.txtPhone = new Telerik.WinControls.UI.RadTextBoxControl();
             this.lblCustomerNo = new Telerik.WinControls.UI.RadLabel();
-            this.txtCustommerNo = new Telerik.WinControls.UI.RadTextBoxControl();
+            this.txtCustomerNo = new Telerik.WinControls.UI.RadTextBoxControl();
             this.lblCity = new Telerik.WinControls.UI.RadLabel();
             this.txtCity = new Telerik.WinControls.UI.RadTextBoxControl();
             this.lblZIPCode = new Telerik.WinControls.UI.RadLabel();
@@ -967,7 +962,7 @@ namespace Dalleno.DokuStore.GUI.Views
             ((System.ComponentModel.ISupportInitialize)(this.lblPhone)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtPhone)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblCustomerNo)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtCustommerNo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtCustomerNo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblCity)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtCity)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblZIPCode)).BeginInit();
@@ -1049,7 +1044,7 @@ namespace Dalleno.DokuStore.GUI.Views
             this.tpCustomer.Controls.Add(this.lblPhone);
             this.tpCustomer.Controls.Add(this.txtPhone);
             this.tpCustomer.Controls.Add(this.lblCustomerNo);
-            this.tpCustomer.Controls.Add(this.txtCustommerNo);
+            this.tpCustomer.Controls.Add(this.txtCustomerNo);
             this.tpCustomer.Controls.Add(this.lblCity);
             this.tpCustomer.Controls.Add(this.txtCity);
             this.tpCustomer.Controls.Add(this.lblZIPCode);
@@ -1140,13 +1135,13 @@ namespace Dalleno.DokuStore.GUI.Views
             this.lblCustomerNo.TabIndex = 0;
             this.lblCustomerNo.Text = "Kunden-Nr.";
             // 
-            // txtCustommerNo
+            // txtCustomerNo
             // 
-            this.txtCustommerNo.Location = new System.Drawing.Point(99, 18);
-            this.txtCustommerNo.MaxLength = 40;
-            this.txtCustommerNo.Name = "txtCustommerNo";
-            this.txtCustommerNo.Size = new System.Drawing.Size(275, 20);
-            this.txtCustommerNo.TabIndex = 1;
+            this.txtCustomerNo.Location = new System.Drawing.Point(99, 18);
+            this.txtCustomerNo.MaxLength = 40;
+            this.txtCustomerNo.Name = "txtCustomerNo";
+            this.txtCustomerNo.Size = new System.Drawing.Size(275, 20);
+            this.txtCustomerNo.TabIndex = 1;
             // 
             // lblCity
             // 
@@ -1557,7 +1552,7 @@ namespace Dalleno.DokuStore.GUI.Views
             ((System.ComponentModel.ISupportInitialize)(this.lblPhone)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtPhone)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblCustomerNo)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.txtCustommerNo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtCustomerNo)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblCity)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtCity)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblZIPCode)).EndInit();
@@ -1622,7 +1617,7 @@ namespace Dalleno.DokuStore.GUI.Views
         private Telerik.WinControls.UI.RadLabel lblPhone;
         private Telerik.WinControls.UI.RadTextBoxControl txtPhone;
         private Telerik.WinControls.UI.RadLabel lblCustomerNo;
-        private Telerik.WinControls.UI.RadTextBoxControl txtCustommerNo;
+        private Telerik.WinControls.UI.RadTextBoxControl txtCustomerNo;
         private Telerik.WinControls.UI.RadLabel lblCity;
         private Telerik.WinControls.UI.RadTextBoxControl txtCity;
         private Telerik.WinControls.UI.RadLabel lblZIPCode;
