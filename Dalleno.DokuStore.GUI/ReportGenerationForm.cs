@@ -227,16 +227,16 @@ namespace Dalleno.DokuStore.GUI
         private void FillSystemCatalogComboBoxes()
         {
             cboTestReason.DisplayMember = "Name";
-            cboTestReason.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(ESystemCatalogID.TestReason, 1031);
+            cboTestReason.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(ESystemCatalogID.TestReason, LanguageID.German);
 
             cboNetworkConfiguration.DisplayMember = "Name";
-            cboNetworkConfiguration.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(ESystemCatalogID.NetworkConfiguration, 1031);
+            cboNetworkConfiguration.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(ESystemCatalogID.NetworkConfiguration, LanguageID.German);
 
             cboElectricalNetwork.DisplayMember = "Name";
-            cboElectricalNetwork.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(ESystemCatalogID.ElectricalNetwork, 1031);
+            cboElectricalNetwork.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(ESystemCatalogID.ElectricalNetwork, LanguageID.German);
 
             cboNetworkOperator.DisplayMember = "Name";
-            cboNetworkOperator.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(ESystemCatalogID.NetworkOperator, 1031);
+            cboNetworkOperator.DataSource = Dalleno.DokuStore.DAL.SystemCatalogItemDAL.GetByCatalogId(ESystemCatalogID.NetworkOperator, LanguageID.German);
         }
 
         /// <summary>
@@ -1455,7 +1455,7 @@ namespace Dalleno.DokuStore.GUI
             }
             if (networkOperatornameExists == false)
             {
-                SystemCatalogItem networkOperatorItem = new SystemCatalogItem(ESystemCatalogID.NetworkOperator, 1031);
+                SystemCatalogItem networkOperatorItem = new SystemCatalogItem(ESystemCatalogID.NetworkOperator, LanguageID.German);
                 networkOperatorItem.Name = networkOperatorName;
                 SystemCatalogItemDAL.Save(networkOperatorItem);
                 

@@ -313,7 +313,7 @@ namespace Dalleno.DokuStore.GUI
     private void FillSystemCatalogComboBox()
     {
       cboSystemCatalogs.DisplayMember = "Name";
-      List<SystemCatalog> systemCatalogs = SystemCatalogDAL.GetList(1031, true);
+      List<SystemCatalog> systemCatalogs = SystemCatalogDAL.GetList(LanguageID.German, true);
       _systemCatalogsList = new List<SystemCatalogViewModel>();
       foreach (SystemCatalog catalog in systemCatalogs)
       {
