@@ -2,6 +2,7 @@ using Dalleno.DokuStore.DAL;
 using Dalleno.DokuStore.DeviceDataModel.MFT;
 using Dalleno.DokuStore.DeviceDataModel.PAT400;
 using Dalleno.DokuStore.DeviceDataParser.MFT.File;
+using Dalleno.DokuStore.DeviceDataParser.PAT400;
 using Dalleno.DokuStore.DeviceDataParser.PAT400.CSV;
 using Dalleno.DokuStore.DeviceDataParser.PAT400.DbFile;
 using Dalleno.DokuStore.GUI.DeviceUIData;
@@ -815,7 +816,7 @@ namespace Dalleno.DokuStore.GUI
             // A non-zero ParserErrorCode discards the data. Code 1 reports an invalid database or
             // firmware version and returns; other codes show no message and go on to the backup
             // below.
-            if (_pat400DeviceData.ParserErrorCode == 0)
+            if (_pat400DeviceData.ParserErrorCode == (int)ParserErrorCode.None)
             {                
                 // Fills the lists that PreparePATFilterControl binds to the filter combos.
                 _pat400DeviceValues.ExtractValues(_pat400DeviceData);
@@ -825,7 +826,7 @@ namespace Dalleno.DokuStore.GUI
                 int errorCode = _pat400DeviceData.ParserErrorCode;
                 _pat400DeviceData = null;
 
-                if (errorCode == 1)
+                if (errorCode == (int)ParserErrorCode.InvalidFirmwareVersion)
                 {
                     RadMessageBox.Show("Ungültige Datenbank- bzw. Firmwareversion des PAT400!", "Fehler", MessageBoxButtons.OK,
                                        RadMessageIcon.Error);
