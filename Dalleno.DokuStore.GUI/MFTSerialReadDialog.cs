@@ -45,9 +45,7 @@ namespace Dalleno.DokuStore.GUI
 
         private void FillCOMPortComboBox()
         {
-            string[] comports = SerialPort.GetPortNames();
-
-            cboTestDeviceCOMPort.DataSource = comports;
+            cboTestDeviceCOMPort.DataSource = SerialPort.GetPortNames();
         }
 
         private void CreateBackgroundWorker()

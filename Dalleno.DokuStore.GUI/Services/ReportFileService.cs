@@ -54,8 +54,7 @@ namespace Dalleno.DokuStore.GUI.Services
             var sr = new StreamReader(reportFile, Encoding.UTF8);
             try
             {
-                var report = serializer.Deserialize(sr) as PAT400Report;
-                return report;
+                return serializer.Deserialize(sr) as PAT400Report;
             }
             finally
             {
@@ -70,8 +69,7 @@ namespace Dalleno.DokuStore.GUI.Services
             var sr = new StreamReader(reportFile, Encoding.UTF8);
             try
             {
-                var report = serializer.Deserialize(sr) as MFTReport;
-                return report;
+                return serializer.Deserialize(sr) as MFTReport;
             }
             finally
             {
