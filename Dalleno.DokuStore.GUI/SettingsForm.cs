@@ -91,8 +91,8 @@ namespace Dalleno.DokuStore.GUI
       //Erproben Attribute
       InitMFTFunctionalTestAttributesDataGrid();
 
-      //PotentialEqualitiy Attribute
-      InitMFTPotentialEqualitiyAttributesDataGrid();
+      //PotentialEquality Attribute
+      InitMFTPotentialEqualityAttributesDataGrid();
 
       //Systemkataloge
       InitSystemCatalogItemsDataGrid();
@@ -241,7 +241,7 @@ namespace Dalleno.DokuStore.GUI
       grdMFTFunctionalTestAttributes.Columns.Add(chkCol);
     }
 
-    private void InitMFTPotentialEqualitiyAttributesDataGrid()
+    private void InitMFTPotentialEqualityAttributesDataGrid()
     {
       grdMFTPotentialEqualizationAttributes.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;
       grdMFTPotentialEqualizationAttributes.AllowAddNewRow = false;
@@ -257,10 +257,10 @@ namespace Dalleno.DokuStore.GUI
       grdMFTPotentialEqualizationAttributes.ShowGroupPanel = false;
       grdMFTPotentialEqualizationAttributes.SelectionMode = GridViewSelectionMode.FullRowSelect;
       grdMFTPotentialEqualizationAttributes.MultiSelect = false;
-      CreateMFTPotentialEqualitiyAttributesGridColumns();
+      CreateMFTPotentialEqualityAttributesGridColumns();
     }
 
-    private void CreateMFTPotentialEqualitiyAttributesGridColumns()
+    private void CreateMFTPotentialEqualityAttributesGridColumns()
     {
       GridViewTextBoxColumn col = new GridViewTextBoxColumn("colMFTPotentialEqualitiyAttributeIndex", "Index");
       col.HeaderText = "Index";
@@ -362,7 +362,7 @@ namespace Dalleno.DokuStore.GUI
     private void grdMFTPotentialEqualizationAttributes_CellBeginEdit(object sender, GridViewCellCancelEventArgs e)
     {
       // Column 1 is the Beschreibung column, the second one added in
-      // CreateMFTPotentialEqualitiyAttributesGridColumns. The descriptions of the first 14 rows
+      // CreateMFTPotentialEqualityAttributesGridColumns. The descriptions of the first 14 rows
       // cannot be edited; rows from index 14 on stay editable. Column reordering is turned off,
       // which keeps this index stable.
       if (e.ColumnIndex == 1 && e.RowIndex < 14)
