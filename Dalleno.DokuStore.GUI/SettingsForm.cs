@@ -74,10 +74,9 @@ namespace Dalleno.DokuStore.GUI
       var commonData = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
       // The database folder lies under the all-users application data folder.
       txtDatabaseFolder.Text = Path.Combine(commonData, @"Dalleno\dokuSTORE");
-      var programData = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
-      // The report data folder lies under the all-users documents folder, although the variable is
-      // named programData.
-      txtDeviceDataFolder.Text = Path.Combine(programData, @"Dalleno\dokuSTORE");
+      var commonDocuments = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+      // The report data folder lies under the all-users documents folder.
+      txtDeviceDataFolder.Text = Path.Combine(commonDocuments, @"Dalleno\dokuSTORE");
 
       // When "MFTDefaultInterval" has never been saved, the interval defaults to 4 years.
       txtMFTDefaultInterval.Value = AppSettingsManager.Instance.GetIntValue("MFTDefaultInterval", 4);
