@@ -964,75 +964,75 @@ namespace Dalleno.DokuStore.GUI
                     MFTReportGenerator reportGenerator = new MFTReportGenerator();
                     // A fresh parameter object is built for each report; only the PAT400
                     // parameters are kept in a field.
-                    MFTReportParameter _mftReportParameter = new MFTReportParameter();
+                    MFTReportParameter mftReportParameter = new MFTReportParameter();
 
-                    _mftReportParameter.ProtocolNoCounter = SequentialNumberService.GetNextMFTProtocolCounter();
+                    mftReportParameter.ProtocolNoCounter = SequentialNumberService.GetNextMFTProtocolCounter();
                     // The filter is the list position, not the item text. Index 0 means no filter
                     // and is sent as -1; distribution and circuit follow the same rule.
                     if (cboMFTFilterJob.SelectedIndex > 0)
                     {
-                        _mftReportParameter.FilterJob = (cboMFTFilterJob.SelectedIndex);
+                        mftReportParameter.FilterJob = (cboMFTFilterJob.SelectedIndex);
                     }
                     else {
-                        _mftReportParameter.FilterJob = -1; 
+                        mftReportParameter.FilterJob = -1; 
                     }
                     if (cboMFTFilterDistribution.SelectedIndex > 0)
                     {
-                        _mftReportParameter.FilterDistribution = (cboMFTFilterDistribution.SelectedIndex);
+                        mftReportParameter.FilterDistribution = (cboMFTFilterDistribution.SelectedIndex);
                     }
                     else
                     {
-                        _mftReportParameter.FilterDistribution = -1;
+                        mftReportParameter.FilterDistribution = -1;
                     }
                     if (cboMFTFilterCircuit.SelectedIndex > 0)
                     {
-                        _mftReportParameter.FilterCircuit = (cboMFTFilterCircuit.SelectedIndex);
+                        mftReportParameter.FilterCircuit = (cboMFTFilterCircuit.SelectedIndex);
                     }
                     else
                     {
-                        _mftReportParameter.FilterCircuit = -1;
+                        mftReportParameter.FilterCircuit = -1;
                     }
                     // For example, start 0 and end 0 give -1 and -1, while start 3 and end 12 give
                     // 3 and 12.
                     if (numMFTFilterTestNoStart.Value > 0)
                     {
-                        _mftReportParameter.FilterTestNoStart = (Convert.ToInt32(numMFTFilterTestNoStart.Value));
+                        mftReportParameter.FilterTestNoStart = (Convert.ToInt32(numMFTFilterTestNoStart.Value));
                     }
                     else
                     {
-                        _mftReportParameter.FilterTestNoStart = -1;
+                        mftReportParameter.FilterTestNoStart = -1;
                     }
                     if (numMFTFilterTestNoEnd.Value > 0)
                     {
 
-                        _mftReportParameter.FilterTestNoEnd = (Convert.ToInt32(numMFTFilterTestNoEnd.Value));
+                        mftReportParameter.FilterTestNoEnd = (Convert.ToInt32(numMFTFilterTestNoEnd.Value));
                     }
                     else
                     {
-                        _mftReportParameter.FilterTestNoEnd = -1;
+                        mftReportParameter.FilterTestNoEnd = -1;
                     }
                     GridViewDataRowInfo selectedCustomer = (cboMFTCustomer.SelectedItem as GridViewDataRowInfo);
                     if (selectedCustomer != null)
                     {
                         if (selectedCustomer.DataBoundItem != null)
                         {
-                            _mftReportParameter.Customer = selectedCustomer.DataBoundItem as Company;
+                            mftReportParameter.Customer = selectedCustomer.DataBoundItem as Company;
                         }
 
                     }
 
-                    _mftReportParameter.Project = cboMFTProjects.SelectedValue as Project;
+                    mftReportParameter.Project = cboMFTProjects.SelectedValue as Project;
 
-                    _mftReportParameter.FacilityOperator = cboMFTFacilityOperator.SelectedValue as Person;
+                    mftReportParameter.FacilityOperator = cboMFTFacilityOperator.SelectedValue as Person;
 
-                    _mftReportParameter.TestDateStart = dtpMFTTestDateStart.Value;
-                    _mftReportParameter.TestDateEnd = dtpMFTTestDateEnd.Value;
-                    _mftReportParameter.TestPerson = cboMFTTestPerson.SelectedValue as Person;
+                    mftReportParameter.TestDateStart = dtpMFTTestDateStart.Value;
+                    mftReportParameter.TestDateEnd = dtpMFTTestDateEnd.Value;
+                    mftReportParameter.TestPerson = cboMFTTestPerson.SelectedValue as Person;
 
-                    _mftReportParameter.TestReason = cboTestReason.Text;
-                    _mftReportParameter.NetworkConfiguration = cboNetworkConfiguration.Text;
-                    _mftReportParameter.ElectricalNetwork = cboElectricalNetwork.Text;
-                    _mftReportParameter.NetworkOperator = cboNetworkOperator.Text;
+                    mftReportParameter.TestReason = cboTestReason.Text;
+                    mftReportParameter.NetworkConfiguration = cboNetworkConfiguration.Text;
+                    mftReportParameter.ElectricalNetwork = cboElectricalNetwork.Text;
+                    mftReportParameter.NetworkOperator = cboNetworkOperator.Text;
                     // TryParse sets voltageDrop to 0 when the text cannot be parsed, so invalid
                     // input reports 0. It uses the current culture, whose decimal separator must
                     // match the mask text "0,00".
@@ -1041,37 +1041,37 @@ namespace Dalleno.DokuStore.GUI
                     {
                         double.TryParse(txtMFTVoltageDropDetected.Text, out voltageDrop);                        
                     }
-                    _mftReportParameter.VoltageDropDetected = voltageDrop;
-                    _mftReportParameter.EarthConductorOk = chkEarthConductorOk.Checked;
+                    mftReportParameter.VoltageDropDetected = voltageDrop;
+                    mftReportParameter.EarthConductorOk = chkEarthConductorOk.Checked;
                     // Only the Ok and Yes options are read; any other state counts as failed or no
                     // badge.
                     if (optMFTTestResultOk.CheckState == System.Windows.Forms.CheckState.Checked)
                     {
-                        _mftReportParameter.TestResultOk = true;
+                        mftReportParameter.TestResultOk = true;
                     }
                     else
                     {
-                        _mftReportParameter.TestResultOk = false;
+                        mftReportParameter.TestResultOk = false;
                     }
                     
                     if (optMFTTestBadgeYes.CheckState == System.Windows.Forms.CheckState.Checked)
                     {
-                        _mftReportParameter.TestBadgeYes = true;
+                        mftReportParameter.TestBadgeYes = true;
                     }
                     else
                     {
-                        _mftReportParameter.TestBadgeYes = false;
+                        mftReportParameter.TestBadgeYes = false;
                     }
 
-                    _mftReportParameter.NextTestDate = dtpMFTNextTestDate.Value;
+                    mftReportParameter.NextTestDate = dtpMFTNextTestDate.Value;
 
-                    TakeMFTTestNormAttributes(_mftReportParameter);
-                    TakeMFTVisualTestAttributes(_mftReportParameter);
-                    TakeMFTFunctionalTestAttributes(_mftReportParameter);
-                    TakeMFTPotentialEqualizationAttributes(_mftReportParameter);
+                    TakeMFTTestNormAttributes(mftReportParameter);
+                    TakeMFTVisualTestAttributes(mftReportParameter);
+                    TakeMFTFunctionalTestAttributes(mftReportParameter);
+                    TakeMFTPotentialEqualizationAttributes(mftReportParameter);
 
 
-                    reportData = reportGenerator.CreateReport(_mftDeviceData, _mftReportParameter);
+                    reportData = reportGenerator.CreateReport(_mftDeviceData, mftReportParameter);
                 }
 
                 // Only freshly generated data go through SaveReportDataFile. Data opened from a
