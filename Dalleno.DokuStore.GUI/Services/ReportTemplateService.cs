@@ -7,7 +7,7 @@ namespace Dalleno.DokuStore.GUI.Services
     {
         /// <summary>
         /// Returns an empty string for any device model other than MFT or PAT400, including
-        /// Undefined.
+        /// None.
         /// </summary>
         internal static string GetReportTemplateFileName(ETestingDeviceModel testingDeviceModel, EReportType reportType, EReportCountry countryVersion)
         {
@@ -27,7 +27,7 @@ namespace Dalleno.DokuStore.GUI.Services
         private static string GetPAT400TemplateName(EReportType reportType, EReportCountry countryVersion)
         {
             var baseTemplateName = "";
-            // Every report type other than Detail falls back to the summary template.
+            // Every report type other than IndividualReport falls back to the summary template.
             if (reportType == EReportType.IndividualReport)
             {
                 baseTemplateName = "PATEinzelReport";
@@ -39,7 +39,7 @@ namespace Dalleno.DokuStore.GUI.Services
 
             var countryId = GetCountryVersionId(countryVersion);
             var languageId = GetLanguageId();
-            // Example: Detail, Austria gives "PATEinzelReportAT_DE.mrt"; the country code sits
+            // Example: IndividualReport, Austria gives "PATEinzelReportAT_DE.mrt"; the country code sits
             // directly after the base name and the language code follows an underscore.
             return $"{baseTemplateName}{countryId}_{languageId}.mrt";
         }
