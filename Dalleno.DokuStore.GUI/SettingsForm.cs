@@ -74,10 +74,9 @@ namespace Dalleno.DokuStore.GUI
       var commonData = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
       // The database folder lies under the all-users application data folder.
       txtDatabaseFolder.Text = Path.Combine(commonData, @"Dalleno\dokuSTORE");
-      var programData = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
-      // The report data folder lies under the all-users documents folder, although the variable is
-      // named programData.
-      txtDeviceDataFolder.Text = Path.Combine(programData, @"Dalleno\dokuSTORE");
+      var commonDocuments = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+      // The report data folder lies under the all-users documents folder.
+      txtDeviceDataFolder.Text = Path.Combine(commonDocuments, @"Dalleno\dokuSTORE");
 
       // When "MFTDefaultInterval" has never been saved, the interval defaults to 4 years.
       txtMFTDefaultInterval.Value = AppSettingsManager.Instance.GetIntValue("MFTDefaultInterval", 4);
@@ -91,8 +90,8 @@ namespace Dalleno.DokuStore.GUI
       //Erproben Attribute
       InitMFTFunctionalTestAttributesDataGrid();
 
-      //PotentialEqualitiy Attribute
-      InitMFTPotentialEqualitiyAttributesDataGrid();
+      //PotentialEquality Attribute
+      InitMFTPotentialEqualityAttributesDataGrid();
 
       //Systemkataloge
       InitSystemCatalogItemsDataGrid();
@@ -241,7 +240,7 @@ namespace Dalleno.DokuStore.GUI
       grdMFTFunctionalTestAttributes.Columns.Add(chkCol);
     }
 
-    private void InitMFTPotentialEqualitiyAttributesDataGrid()
+    private void InitMFTPotentialEqualityAttributesDataGrid()
     {
       grdMFTPotentialEqualizationAttributes.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;
       grdMFTPotentialEqualizationAttributes.AllowAddNewRow = false;
@@ -257,10 +256,10 @@ namespace Dalleno.DokuStore.GUI
       grdMFTPotentialEqualizationAttributes.ShowGroupPanel = false;
       grdMFTPotentialEqualizationAttributes.SelectionMode = GridViewSelectionMode.FullRowSelect;
       grdMFTPotentialEqualizationAttributes.MultiSelect = false;
-      CreateMFTPotentialEqualitiyAttributesGridColumns();
+      CreateMFTPotentialEqualityAttributesGridColumns();
     }
 
-    private void CreateMFTPotentialEqualitiyAttributesGridColumns()
+    private void CreateMFTPotentialEqualityAttributesGridColumns()
     {
       GridViewTextBoxColumn col = new GridViewTextBoxColumn("colMFTPotentialEqualitiyAttributeIndex", "Index");
       col.HeaderText = "Index";
@@ -313,7 +312,7 @@ namespace Dalleno.DokuStore.GUI
     private void FillSystemCatalogComboBox()
     {
       cboSystemCatalogs.DisplayMember = "Name";
-      List<SystemCatalog> systemCatalogs = SystemCatalogDAL.GetList(1031, true);
+      List<SystemCatalog> systemCatalogs = SystemCatalogDAL.GetList(LanguageID.German, true);
       _systemCatalogsList = new List<SystemCatalogViewModel>();
       foreach (SystemCatalog catalog in systemCatalogs)
       {
@@ -362,7 +361,7 @@ namespace Dalleno.DokuStore.GUI
     private void grdMFTPotentialEqualizationAttributes_CellBeginEdit(object sender, GridViewCellCancelEventArgs e)
     {
       // Column 1 is the Beschreibung column, the second one added in
-      // CreateMFTPotentialEqualitiyAttributesGridColumns. The descriptions of the first 14 rows
+      // CreateMFTPotentialEqualityAttributesGridColumns. The descriptions of the first 14 rows
       // cannot be edited; rows from index 14 on stay editable. Column reordering is turned off,
       // which keeps this index stable.
       if (e.ColumnIndex == 1 && e.RowIndex < 14)
