@@ -261,19 +261,19 @@ namespace Dalleno.DokuStore.GUI
 
     private void CreateMFTPotentialEqualityAttributesGridColumns()
     {
-      GridViewTextBoxColumn col = new GridViewTextBoxColumn("colMFTPotentialEqualitiyAttributeIndex", "Index");
+      GridViewTextBoxColumn col = new GridViewTextBoxColumn("colMFTPotentialEqualityAttributeIndex", "Index");
       col.HeaderText = "Index";
       col.MaxWidth = 50;
       col.MinWidth = 30;
       col.ReadOnly = true;
       grdMFTPotentialEqualizationAttributes.Columns.Add(col);
 
-      col = new GridViewTextBoxColumn("colMFTPotentialEqualitiyAttributeDisplayText", "DisplayText");
+      col = new GridViewTextBoxColumn("colMFTPotentialEqualityAttributeDisplayText", "DisplayText");
       col.HeaderText = "Beschreibung";
       col.MaxLength = 100;
       grdMFTPotentialEqualizationAttributes.Columns.Add(col);
 
-      GridViewCheckBoxColumn chkCol = new GridViewCheckBoxColumn("colMFTFunctionalTestAttributeIsChecked", "CheckStateBool");
+      GridViewCheckBoxColumn chkCol = new GridViewCheckBoxColumn("colMFTPotentialEqualityAttributeIsChecked", "CheckStateBool");
       chkCol.HeaderText = "Aktiv";
       chkCol.MaxWidth = 75;
       chkCol.MinWidth = 30;
